@@ -1,0 +1,8 @@
+namespace torveZa
+{
+    public class clsConfigData
+    {
+        public string KeyName = "";
+        public string KeyValue = "";
+    }
+}

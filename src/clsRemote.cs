@@ -1,0 +1,8 @@
+namespace torveZa
+{
+    public class clsRemote
+    {
+        public string StudentID = "";
+        public string RemoteID = "";
+    }
+}
