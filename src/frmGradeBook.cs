@@ -119,6 +119,7 @@ namespace torveZa
             //'--- Default Settings
             frmDefault frmDefaultButton = new frmDefault();
             frmDefaultButton.ShowDialog(this);
+            readXml = new clsXML(GetAbsoluteApplicationPath() + "\\CMS_Wizard.XML");
         }
 
         private void mnuRegistrationReport_Click(System.Object sender, System.EventArgs e)
