@@ -39,8 +39,9 @@ namespace torveZa
             return ShiftString(pVarData, -1);
         }
 
-        //--- Shifts each printable character ('!' to '~') by the matching key character, within that range;
-        //--- spaces and other characters stay as they are, so the result stays plain printable text
+        //--- Shifts each printable character ('!' to '~') by the next key character, within that range;
+        //--- spaces, line ends and other characters stay as they are and take no key character, so the
+        //--- result stays plain printable text and survives line-end changes in transit
         private string ShiftString(string pVarData, int pVarDirection)
         {
             if (pVarData == null)
@@ -49,12 +50,13 @@ namespace torveZa
             }
 
             StringBuilder sbResult = new StringBuilder(pVarData.Length);
-            for (int intIdx = 0; intIdx < pVarData.Length; intIdx++)
+            int intKeyIdx = 0;
+            foreach (char chrChar in pVarData)
             {
-                char chrData = pVarData[intIdx];
+                char chrData = chrChar;
                 if (chrData >= '!' && chrData <= '~')
                 {
-                    int intShift = pVarDirection * (strCipherKey[intIdx % strCipherKey.Length] % 94);
+                    int intShift = pVarDirection * (strCipherKey[intKeyIdx++ % strCipherKey.Length] % 94);
                     chrData = (char)('!' + ((chrData - '!' + intShift + 94) % 94));
                 }
                 sbResult.Append(chrData);
