@@ -1048,6 +1048,7 @@ namespace torveZa
 
                         if (chkAutoChange.Checked == true)
                         {
+                            clsGlobalDeclarations.strTalrivioExportOption = FetchConfigCmsSetting();
                             ChangeConfig();                           
                         }
 
