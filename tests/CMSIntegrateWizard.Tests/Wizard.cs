@@ -45,13 +45,19 @@ namespace torveZa.Tests
             clsGlobalDeclarations.strRosterRowSeperator = "\r\n";
             clsGlobalDeclarations.strErrorReport = "";
 
+            int intPort = FreePort();
+            objStandIn = new LmsStandIn(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.xml"));
+            objStandIn.Start("127.0.0.1", intPort);
+            strBaseUrl = "http://127.0.0.1:" + intPort + "/";
+        }
+
+        public static int FreePort()
+        {
             TcpListener objPort = new TcpListener(IPAddress.Loopback, 0);
             objPort.Start();
             int intPort = ((IPEndPoint)objPort.LocalEndpoint).Port;
             objPort.Stop();
-            objStandIn = new LmsStandIn(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "standin-data.xml"));
-            objStandIn.Start("127.0.0.1", intPort);
-            strBaseUrl = "http://127.0.0.1:" + intPort + "/";
+            return intPort;
         }
 
         public string SettingsFile
@@ -132,12 +138,21 @@ namespace torveZa.Tests
                     {
                         lstMessages.Add(objForm.Text + ": " + objText.GetValue(objForm));
                         objForm.DialogResult = (objAnswers.Count > 0) ? objAnswers.Dequeue() : DialogResult.OK;
+                        objForm.Close();
                     }
-                    else if (pVarOnForm != null)
+                    else
                     {
-                        pVarOnForm(objForm);
+                        //--- Out of the tick, so that the timer answers the dialogs this form opens in turn ---
+                        Form objDialog = objForm;
+                        objDialog.BeginInvoke(new MethodInvoker(() =>
+                        {
+                            if (pVarOnForm != null)
+                            {
+                                pVarOnForm(objDialog);
+                            }
+                            objDialog.Close();
+                        }));
                     }
-                    objForm.Close();
                 }
             };
             objTimer.Start();
