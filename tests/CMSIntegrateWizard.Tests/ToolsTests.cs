@@ -108,7 +108,7 @@ namespace torveZa.Tests
                 Assert.Equal("\"http://tempuri.org/Logout\"", strSoapAction);
                 Assert.Equal(objWizard.strBaseUrl, objSecurity.SimpleStringDecrypt(xRequest.GetElementsByTagName("sLmsUrl")[0].InnerText));
                 Assert.Equal("BB91", objSecurity.SimpleStringDecrypt(xRequest.GetElementsByTagName("sLmsType")[0].InnerText));
-                Assert.Empty(Application.OpenForms.Cast<Form>().Where(objForm => objForm.Visible));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), objForm => objForm.Visible);
             }
         }
     }
