@@ -648,8 +648,7 @@ namespace torveZa.StandIn
             return null;
         }
 
-        //--- Reads xml leniently (surrounding whitespace), without DTDs, keeping the text exactly
-        //--- (no line-end normalisation: the cipher of the SOAP arguments counts characters) ---
+        //--- Reads xml leniently (surrounding whitespace), without DTDs, keeping the text exactly ---
         private static XmlDocument ReadXml(string pVarText)
         {
             XmlDocument xDoc = new XmlDocument();
