@@ -662,7 +662,7 @@ namespace torveZa
         }
         private void cmdExit1_Click(object sender, System.EventArgs e)
         {
-            this.Dispose();
+            this.Close();
         }
     }
 }

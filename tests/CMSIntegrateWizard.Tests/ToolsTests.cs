@@ -66,8 +66,11 @@ namespace torveZa.Tests
                     }
                     Wizard.Get<TabControl>(objForm, "tabControl1").SelectedIndex = 1;
                     Wizard.Get<Button>(objForm, "cmdImport").PerformClick();
+                    Wizard.Get<Button>(objForm, "cmdExit1").PerformClick();
                 });
 
+                //--- Left by its Exit button, the dialog gives frmGradeBook its input back ---
+                Assert.True(Wizard.TakesInput(objGradeBook));
                 Assert.Equal(new[] { "Lee", "Ann", "s1001", "1B2C3D4E" }, aryErrors.Single().Take(4));
                 Assert.Contains("another student", aryErrors.Single()[4]);
                 Assert.Equal(new[] { "Smith", "Cara", "s1003", "cara.smith@example.edu", "4C5D6E7F", DateTime.Today.ToString("yyyy-MM-dd"), null, null, null, null },

@@ -171,6 +171,12 @@ namespace torveZa.Tests
             Run(pVarAction, null, pVarAnswers);
         }
 
+        //--- Whether the window system lets the form take input: a modal dialog disables the other forms while it runs ---
+        public static bool TakesInput(Form pVarForm)
+        {
+            return (bool)typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("IsEnabled", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { pVarForm.Handle });
+        }
+
         //--- A private field (control) of a form ---
         public static T Get<T>(object pVarOwner, string pVarName)
         {
