@@ -1,4 +1,6 @@
 using System;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using System.Xml;
 namespace torveZa
@@ -178,7 +180,17 @@ namespace torveZa
             }
 
             if (strReturnValue.Trim() != "")
-                return (clsGS.Html_Decode(clsGS.base64Decode(strReturnValue)));
+            {
+                try
+                {
+                    return (clsGS.Html_Decode(Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strReturnValue), null, DataProtectionScope.CurrentUser))));
+                }
+                catch (CryptographicException)
+                {
+                    //--- Saved only base64 encoded, before the password was protected ---
+                    return (clsGS.Html_Decode(clsGS.base64Decode(strReturnValue)));
+                }
+            }
             else
                 return ("");
         }
@@ -266,7 +278,7 @@ namespace torveZa
                 {
                     if (pVarPwd.Trim() != "")
                     {
-                        tempPwd = clsGS.base64Encode(clsGS.Html_Encode(pVarPwd.Trim()));
+                        tempPwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(clsGS.Html_Encode(pVarPwd.Trim())), null, DataProtectionScope.CurrentUser));
                         
                         xNode.Attributes.GetNamedItem("Pwd").Value = tempPwd;
                     }

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using System.Xml;
 using Xunit;
 
@@ -42,8 +43,13 @@ namespace torveZa.Tests
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(strFile);
             string strStored = xDoc.SelectSingleNode("//CMS").Attributes["Pwd"].Value;
-            Assert.DoesNotContain("wörd", strStored);
+            Assert.DoesNotContain("p&amp;ss", Encoding.UTF8.GetString(System.Convert.FromBase64String(strStored)));
             Assert.Equal("p&ss <wörd>", new clsXML(strFile).FetchPassword(strKey));
+
+            //--- A password saved only base64 encoded, before it was protected, still reads back ---
+            xDoc.SelectSingleNode("//CMS").Attributes["Pwd"].Value = System.Convert.ToBase64String(Encoding.UTF8.GetBytes("saved &amp; before"));
+            xDoc.Save(strFile);
+            Assert.Equal("saved & before", new clsXML(strFile).FetchPassword(strKey));
         }
     }
 }
