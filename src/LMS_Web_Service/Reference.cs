@@ -42,7 +42,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal PostGradeBookForCourseCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -66,7 +66,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal GetCourseListCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -90,7 +90,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal GetEnrolementForCoursesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -114,7 +114,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal RegisterForWindowsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -138,7 +138,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal RegisterForMacCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -162,7 +162,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal AuthenticateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -186,7 +186,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal LogoutCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -210,7 +210,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal AuthenticateMACCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -234,7 +234,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal LogoutMACCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -258,7 +258,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal GetCourseListMACCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
@@ -282,7 +282,7 @@ namespace torveZa.LMS_Web_Service {
         
         internal GetEnrolementForCoursesMACCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
-            this.results = ((string[])(results[0]));
+            this.results = (results == null) ? null : ((string[])(results[0]));
         }
         
         /// <remarks/>
