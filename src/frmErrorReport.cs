@@ -97,7 +97,7 @@ namespace torveZa
             TreeNode Tn;
 
             string strTabHead = "StudentID" + Convert.ToChar(9) + "CourseID" + Convert.ToChar(9) + "Message from CMS Server" + Convert.ToChar(9) 
-                              + "Score" + Convert.ToChar(13);
+                              + "Score\r\n";
             string strTabData = "";
 
             Tn = new TreeNode();
@@ -116,7 +116,7 @@ namespace torveZa
                             if (Userdoesnotexisterrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Userdoesnotexisterrors", "Student(s) not enrolled in CMS",
-                                    Userdoesnotexisterrors, Convert.ToChar(13).ToString(), Convert.ToChar(9).ToString());
+                                    Userdoesnotexisterrors, "\r\n", Convert.ToChar(9).ToString());
                             }
 
                             break;
@@ -127,7 +127,7 @@ namespace torveZa
                             if (Scoreupdateerrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Scoreupdateerrors", "Uploaded score less than existing score in CMS",
-                                    Scoreupdateerrors, Convert.ToChar(13).ToString(), Convert.ToChar(9).ToString());
+                                    Scoreupdateerrors, "\r\n", Convert.ToChar(9).ToString());
                             }
 
                             break;
@@ -169,7 +169,7 @@ namespace torveZa
         {
             TreeNode Tn;
 
-            string strTabHead = "StudentID,CourseID,Message from CMS Server,Score" + Convert.ToChar(13);
+            string strTabHead = "StudentID,CourseID,Message from CMS Server,Score\r\n";
             string strTabData = "";
 
             Tn = new TreeNode();
@@ -188,7 +188,7 @@ namespace torveZa
                             if (Userdoesnotexisterrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Userdoesnotexisterrors", "Student(s) not enrolled in CMS",
-                                    Userdoesnotexisterrors, Convert.ToChar(13).ToString(), ",");
+                                    Userdoesnotexisterrors, "\r\n", ",");
                             }
 
                             break;
@@ -199,7 +199,7 @@ namespace torveZa
                             if (Scoreupdateerrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Scoreupdateerrors", "Uploaded score less than existing score in CMS",
-                                    Scoreupdateerrors, Convert.ToChar(13).ToString(), ",");
+                                    Scoreupdateerrors, "\r\n", ",");
                             }
 
                             break;
@@ -242,7 +242,7 @@ namespace torveZa
             TreeNode Tn;
 
             string strTabHead = "StudentID" + Convert.ToChar(9) + "CourseID" + Convert.ToChar(9) + "Message from CMS Server" + Convert.ToChar(9) 
-                               + "Score" + Convert.ToChar(13);
+                               + "Score\r\n";
             string strTabData = "";
 
             Tn = new TreeNode();
@@ -261,7 +261,7 @@ namespace torveZa
                             if (Userdoesnotexisterrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Userdoesnotexisterrors", "Student(s) not enrolled in CMS",
-                                    Userdoesnotexisterrors, Convert.ToChar(13).ToString(), Convert.ToChar(9).ToString());
+                                    Userdoesnotexisterrors, "\r\n", Convert.ToChar(9).ToString());
                             }
                             break;
 
@@ -271,7 +271,7 @@ namespace torveZa
                             if (Scoreupdateerrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Scoreupdateerrors", "Uploaded score less than existing score in CMS",
-                                    Scoreupdateerrors, Convert.ToChar(13).ToString(), Convert.ToChar(9).ToString());
+                                    Scoreupdateerrors, "\r\n", Convert.ToChar(9).ToString());
                             }
                             break;
 
@@ -629,7 +629,7 @@ namespace torveZa
 
                         strErrRes[3] = "";
                         strErrRes[4] = "";
-                        strErrRes[5] = "ID - " + clsGlobalDeclarations.strSelectedCourseDesc.Trim() + "; Desc - " + pVarCourseDesc.Trim();
+                        strErrRes[5] = "ID - " + clsGlobalDeclarations.strSelectedCourseID.Trim() + "; Desc - " + pVarCourseDesc.Trim();
 
                         ListViewItem oLstItem = new ListViewItem(intSrNo.ToString());
                         oLstItem.SubItems.AddRange(strErrRes);
@@ -658,7 +658,7 @@ namespace torveZa
                         strErrRes[2] = "";
                         strErrRes[3] = "";
                         strErrRes[4] = "";
-                        strErrRes[5] = "ID - " + clsGlobalDeclarations.strSelectedCourseDesc.Trim() + "; Desc - " + pVarCourseDesc.Trim();
+                        strErrRes[5] = "ID - " + clsGlobalDeclarations.strSelectedCourseID.Trim() + "; Desc - " + pVarCourseDesc.Trim();
 
                         ListViewItem oLstItem = new ListViewItem(intSrNo.ToString());
                         oLstItem.SubItems.AddRange(strErrRes);

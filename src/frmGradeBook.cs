@@ -173,7 +173,7 @@ namespace torveZa
             {
                 string strCmsUrl = clsGlobalDeclarations.CMSAddress.Trim();
                 strCmsUrl = strCmsUrl + "blocks/talrivio/rest.php/students/" + aryCourseIds[CmbCourse.SelectedIndex].Trim() + "?"
-                             + "_login=" + clsGlobalDeclarations.CMSUserName.Trim() + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                             + "_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName.Trim()) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
 
                 xmlResponse = clsGlobalDeclarations.GetHttpRequest(strCmsUrl);
                 
@@ -786,7 +786,7 @@ namespace torveZa
                 {
                     string strCmsUrl = clsGlobalDeclarations.CMSAddress.Trim();
                     strCmsUrl = strCmsUrl + "blocks/talrivio/rest.php/students/" + aryCourseIds[CmbCourse.SelectedIndex].Trim() + "?"
-                                 + "_login=" + clsGlobalDeclarations.CMSUserName.Trim() + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                                 + "_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName.Trim()) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
 
                     xmlResponse = clsGlobalDeclarations.GetHttpRequest(strCmsUrl);
                 }
@@ -1440,7 +1440,7 @@ namespace torveZa
         private string FormatGradeBookForUpload(string pVarStrFileName, string pVarCourseID)
         {
             FileInfo objSourceCSVFile;
-            StreamReader objSr;
+            StreamReader objSr = null;
             StreamWriter objSw;
             string strData = "";
             string[] aryHeader;
@@ -1506,6 +1506,11 @@ namespace torveZa
                     aryHeader = strData.Split(arrDelim);
                     intIndexStart = FetchStartIndex(aryHeader);
                     intIdxUserId = FetchUserID(aryHeader);
+                    if (intIndexStart < 0)
+                    {
+                        MessageBox.Show("The first row of the upload file has no Total, Cumulative or student id column", "Unable to Read CSV", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return "";
+                    }
                     
                     intscoreRow = 0;                    
                     arrPointsPossible = new string[aryHeader.GetUpperBound(0)];
@@ -1566,6 +1571,10 @@ namespace torveZa
                         this.Refresh();
                         strData = "";
                         strData = objSr.ReadLine();
+                        if (strData.Trim() == "")
+                        {
+                            continue;
+                        }
                         aryRowData = strData.Split(arrDelim);
                         strQuote = System.Convert.ToString('"');
 
@@ -1669,7 +1678,7 @@ namespace torveZa
                 Pb.Visible = false;
                 this.Refresh();
                 MessageBox.Show(IoEx.Message, "Unable to Read CSV", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                strData = "";
+                sData = "";
             }
             catch (OutOfMemoryException outOfMemEx)
             {
@@ -1677,10 +1686,14 @@ namespace torveZa
                 Pb.Visible = false;
                 this.Refresh();
                 MessageBox.Show(outOfMemEx.Message, "Unable to Read CSV", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                strData = "";
+                sData = "";
             }
             finally
             {
+                if (objSr != null)
+                {
+                    objSr.Close();
+                }
                 lblMsg.Text = "";
                 Pb.Visible = false;
                 this.Refresh();
@@ -1925,7 +1938,7 @@ namespace torveZa
                             System.IO.Directory.CreateDirectory(clsGlobalDeclarations.AppFolderPath + "\\Uploaded\\Csv");
                         }
 
-                        if (strGradebook.Trim() != "")
+                        if (strGradebook.Trim() != "" && strGradebook.Trim().ToUpper() != "ERROR")
                         {
 
 
@@ -1971,7 +1984,7 @@ namespace torveZa
                 }
             }
 
-            CmdDownloadGrade.Enabled = true;
+            CmdDownloadGrade.Enabled = (clsGlobalDeclarations.strCommandLineArg.Trim().ToUpper() != "UPLOAD");
             cmdUploadGrade.Enabled = true;
             this.Refresh();
 
@@ -2052,7 +2065,7 @@ namespace torveZa
             clsGlobalDeclarations.strSelectedCourseID = aryCourseIds[CmbCourse.SelectedIndex].Trim();
 
             strCmsUrl = strCmsUrl + "blocks/talrivio/rest.php/gradebook/" + clsGlobalDeclarations.strSelectedCourseID + "?"
-                         + "_login=" + clsGlobalDeclarations.CMSUserName.Trim() + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                         + "_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName.Trim()) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
             
             
             
@@ -2249,6 +2262,7 @@ namespace torveZa
                 {
                     foreach (XmlNode objStudent in xEnrolmentRoot.ChildNodes)
                     {
+                        strIdAttribute = "userid";
                         if (objStudent.Attributes.GetNamedItem(strIdAttribute) == null)
                         {
                             strIdAttribute = "id";
@@ -2321,6 +2335,7 @@ namespace torveZa
                     width = newWidth;
                 }
             }
+            g.Dispose();
             senderComboBox.DropDownWidth = width;
         }
 
@@ -2615,7 +2630,7 @@ namespace torveZa
 
                             strRetVal = Gs.SimpleStringDecrypt(objWs.PostGradeBookForCourse(sGradesWs, sUserName, sPassword, sLmsType, sLmsUrl));
 
-                            if (Pb.Value > Pb.Maximum)
+                            if (Pb.Value >= Pb.Maximum)
                             {
                                 Pb.Value = 0;
                             }
@@ -2651,7 +2666,7 @@ namespace torveZa
                         sGradesTemp = sGradesTemp.Substring(0, sGradesTemp.LastIndexOf("</user>") + 7);
                         sGradesTemp = strXmlStart + sGradesTemp + "</coursegradebook>";
 
-                        if (Pb.Value > Pb.Maximum)
+                        if (Pb.Value >= Pb.Maximum)
                         {
                             Pb.Value = 0;
                         }

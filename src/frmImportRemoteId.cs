@@ -376,7 +376,7 @@ namespace torveZa
             else if (clsGlobalDeclarations.CmsType.ToUpper() == "MOODLE")
             {
                 string moodleurl = clsGlobalDeclarations.CMSAddress.Trim();
-                moodleurl = moodleurl + "blocks/talrivio/rest.php/students/" + clsGlobalDeclarations.strSelectedCourseID.Trim() + "?_login=" + clsGlobalDeclarations.CMSUserName.Trim() + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                moodleurl = moodleurl + "blocks/talrivio/rest.php/students/" + clsGlobalDeclarations.strSelectedCourseID.Trim() + "?_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName.Trim()) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
                 resultStudentEnrolment = clsGlobalDeclarations.GetHttpRequest(moodleurl);
             }
             else
@@ -396,6 +396,7 @@ namespace torveZa
                 this.Refresh();
                 foreach (XmlNode clist in enrollElem.ChildNodes)
                 {
+                    uniqueStudentId = "";
                     try
                     {
                         if (clsGlobalDeclarations.blnStartHTMLEncoding == true)
@@ -522,7 +523,7 @@ namespace torveZa
                                 {
                                     UrlTOPost = "";
                                     PostParams = "";
-                                    UrlTOPost = clsGlobalDeclarations.CMSAddress.Trim() + "blocks/talrivio/rest.php/register/" + clsGlobalDeclarations.strSelectedCourseID + "?_login=" + clsGlobalDeclarations.CMSUserName.Trim() + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                                    UrlTOPost = clsGlobalDeclarations.CMSAddress.Trim() + "blocks/talrivio/rest.php/register/" + clsGlobalDeclarations.strSelectedCourseID + "?_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName.Trim()) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
                                     PostParams = "<Register><S FirstName=\"" + Gs.Html_Encode(r.FirstName.Trim()) + "\" LastName=\"" + Gs.Html_Encode(r.LastName.Trim()) + "\" StudentID=\"" + Gs.Html_Encode(r.StudentId.Trim()) + "\" URL=\"" + clsGlobalDeclarations.CMSAddress.Trim() + "\" ClickerID=\"" + remLst.Trim() + "\" Enabled=\"True\"></S></Register>";
                                     resultList = clsGlobalDeclarations.postToSakaiRaw(PostParams, UrlTOPost, "text/xml");
                                 }

@@ -241,7 +241,7 @@ namespace torveZa
                 }
                 else if (clsGlobalDeclarations.CmsType.ToUpper() == "MOODLE")
                 {
-                    strCmsUrl = clsGlobalDeclarations.CMSAddress + "blocks/talrivio/rest.php/courses?_login=" + clsGlobalDeclarations.CMSUserName + "&_password=" + clsGlobalDeclarations.CMSPassword;
+                    strCmsUrl = clsGlobalDeclarations.CMSAddress + "blocks/talrivio/rest.php/courses?_login=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSUserName) + "&_password=" + Uri.EscapeDataString(clsGlobalDeclarations.CMSPassword);
                     strResponse = clsGlobalDeclarations.GetHttpRequest(strCmsUrl);
                 }
                 else

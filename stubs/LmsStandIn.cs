@@ -410,7 +410,7 @@ namespace torveZa.StandIn
                     lstClickers.Add(xClicker.GetAttribute("id"));
                     lstDates.Add(xClicker.GetAttribute("whenadded"));
                 }
-                AddElement(xRoot, "student", "uniqueid", xStudent.GetAttribute("uniqueid"), "id", xStudent.GetAttribute("id"),
+                AddElement(xRoot, "student", "uniqueid", xStudent.HasAttribute("uniqueid") ? xStudent.GetAttribute("uniqueid") : null, "id", xStudent.GetAttribute("id"),
                     "firstname", xStudent.GetAttribute("firstname"), "lastname", xStudent.GetAttribute("lastname"),
                     "emailid", xStudent.GetAttribute("emailid"), "clickerid", string.Join(",", lstClickers), "whenadded", string.Join(",", lstDates));
             }
@@ -668,9 +668,13 @@ namespace torveZa.StandIn
         {
             XmlDocument xDoc = (pVarParent as XmlDocument) ?? pVarParent.OwnerDocument;
             XmlElement xElement = xDoc.CreateElement(pVarName);
+            //--- An attribute without a value (null) is left out ---
             for (int intIdx = 0; intIdx + 1 < pVarAttributes.Length; intIdx += 2)
             {
-                xElement.SetAttribute(pVarAttributes[intIdx], pVarAttributes[intIdx + 1]);
+                if (pVarAttributes[intIdx + 1] != null)
+                {
+                    xElement.SetAttribute(pVarAttributes[intIdx], pVarAttributes[intIdx + 1]);
+                }
             }
             pVarParent.AppendChild(xElement);
             return xElement;

@@ -77,7 +77,7 @@ namespace torveZa.Tests
                 Assert.Equal(new[] { "Welcome", "to Angel" }, new clsXML(objWizard.SettingsFile).FetchWelcomeCaption());
 
                 Wizard.Get<TextBox>(objLogin, "txtUserName").Text = "instructor1";
-                Wizard.Get<TextBox>(objLogin, "txtPassword").Text = "secret1";
+                Wizard.Get<TextBox>(objLogin, "txtPassword").Text = "secret&1";
                 objWizard.Click(objLogin, "cmdLogin");
 
                 frmGradeBook objGradeBook = Application.OpenForms.OfType<frmGradeBook>().Single();
@@ -96,7 +96,7 @@ namespace torveZa.Tests
                 frmLogin objFirst = new frmLogin();
                 objFirst.Show();
                 Wizard.Get<TextBox>(objFirst, "txtUserName").Text = "instructor1";
-                Wizard.Get<TextBox>(objFirst, "txtPassword").Text = "secret1";
+                Wizard.Get<TextBox>(objFirst, "txtPassword").Text = "secret&1";
                 Wizard.Get<CheckBox>(objFirst, "chkAutoLogin").Checked = true;
                 objWizard.Click(objFirst, "cmdLogin");
                 Wizard.CloseForms();

@@ -23,7 +23,7 @@ namespace torveZa.Tests
 
                 Assert.Equal("Download Successful: File written sucessfully in '" + clsGlobalDeclarations.AppFolderPath + "\\Roster.csv'", objWizard.lstMessages.Single());
                 Assert.Equal("Last Name, First Name (User Name) | Student ID,Biology 101, \r\n" +
-                             "Lee,Ann (s1001) | s1001,0, \r\nOrtiz,Ben (s1002) | s1002,0, \r\nSmith,Cara (s1003) | s1003,0, \r\n", File.ReadAllText(objWizard.CourseFile("Roster.csv")));
+                             "Lee,Ann (s1001) | s1001,0, \r\nOrtiz,Ben (s1002) | s1002,0, \r\nSmith,Cara (s1003) | s1003,0, \r\nXu,Gus (u1004) | u1004,0, \r\n", File.ReadAllText(objWizard.CourseFile("Roster.csv")));
                 Assert.Equal(new[] { "#A1B2C3D,s1001", "#1B2C3D4E,s1002", "#2C3D4E5F,s1002", "#ABCDEF12,s9999" }, File.ReadAllLines(objWizard.CourseFile("SessionData/RemoteID.csv")));
                 Assert.Equal(new[] { "\"CMS\",\"BB91\",\"\"", "\"Language\",\"EN\",\" \"" }, File.ReadAllLines(objWizard.CourseFile("SessionData/Config.csv")));
             }

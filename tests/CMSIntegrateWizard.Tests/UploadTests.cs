@@ -31,7 +31,7 @@ namespace torveZa.Tests
         [InlineData("Angel7.2", "Name,User ID,Session 1,Session 2|10\r\n\"Lee,Ann\",s1001,9,7\r\n\"Ortiz,Ben\",s1002,4,8\r\n")]
         [InlineData("Sakai", "Student ID,Student Name,Session 1,Session 2|10\r\ns1001,\"Lee,Ann\",9,7\r\ns1002,\"Ortiz,Ben\",4,8\r\n")]
         [InlineData("Moodle", "First name\tSurname\tID number\tSession 1\tSession 2|10\r\nAnn\tLee\ts1001\t9\t7\r\nBen\tOrtiz\ts1002\t4\t8\r\n")]
-        [InlineData("WebCTVista", "Last Name,First Name,User Id,Session 1,Session 2|10\r\nLee,Ann,s1001,9,7\r\nOrtiz,Ben,s1002,4,8\r\n")]
+        [InlineData("WebCTVista", "Last Name,First Name,User Id,Session 1,Session 2|10\r\nLee,Ann,s1001,9,7\r\nOrtiz,Ben,s1002,4,8\r\n\r\n")]
         public void EachCmsTypesUploadFileIsPostedAndMovedToUploaded(string pVarCmsType, string pVarUploadFile)
         {
             using (Wizard objWizard = new Wizard())
@@ -68,7 +68,7 @@ namespace torveZa.Tests
                 Assert.Equal("Transmission Report   [Connected to : Angel6.3 campus]", objReport.Text);
                 Assert.Equal(new[] { "Uploaded score less than existing score in CMS|s1001|Session 1|6|Biology 101",
                                      "Uploaded score greater than points possible|s1001|Session 2|7|Biology 101",
-                                     "Student(s) not enrolled in CMS|s9|||ID - Biology 101; Desc - Biology 101" }, ReportRows(objReport));
+                                     "Student(s) not enrolled in CMS|s9|||ID - BIO101; Desc - Biology 101" }, ReportRows(objReport));
                 Assert.True(File.Exists(objWizard.CourseFile("UploadFile.csv")));
                 Assert.Single(Directory.GetFiles(objWizard.CourseFile("Uploaded/Transmission Reports/Angel6.3 campus")));
 
@@ -102,7 +102,7 @@ namespace torveZa.Tests
                 File.WriteAllText(objWizard.CourseFile("UploadFile.csv"), "Last Name, First Name (User Name) | Student ID,Session 1\r\nNobody,No (s9) | s9,1\r\n");
                 objWizard.Click(objGradeBook, "cmdUploadGrade");
                 frmErrorReport objReport = Report();
-                Assert.Equal(new[] { "Student(s) not enrolled in CMS|s9|||ID - Biology 101; Desc - Biology 101" }, ReportRows(objReport));
+                Assert.Equal(new[] { "Student(s) not enrolled in CMS|s9|||ID - BIO101; Desc - Biology 101" }, ReportRows(objReport));
 
                 string[] aryListed = null;
                 objWizard.Run(() => Wizard.Get<ToolStripMenuItem>(objReport, "mnuArchive").PerformClick(), objForm =>
@@ -114,23 +114,29 @@ namespace torveZa.Tests
                 });
 
                 Assert.Equal(2, aryListed.Length);
-                Assert.Equal(new[] { "Student(s) not enrolled in CMS|s8|||ID - Biology 101; Desc - Biology 101" }, ReportRows(objReport));
+                Assert.Equal(new[] { "Student(s) not enrolled in CMS|s8|||ID - BIO101; Desc - Biology 101" }, ReportRows(objReport));
                 string[] aryFiles = Directory.GetFiles(objWizard.CourseFile("Uploaded/Transmission Reports/BB70 campus"));
                 Assert.Equal(2, aryFiles.Length);
                 Assert.Contains("\"s9\"", File.ReadAllText(aryFiles.Single(strFile => strFile != strFirst)));
             }
         }
 
-        [Fact]
-        public void AMissingUploadFileIsReportedAndNothingIsPosted()
+        [Theory]
+        [InlineData("Sakai", null, "Confirm Relocate: We cannot locate your i>grader score file, UploadFile.csv, within your course folder.")]
+        [InlineData("WebCTVista", "Last Name,First Name,Login,Session 1\r\nLee,Ann,s1001,9\r\n", "Unable to Read CSV: The first row of the upload file has no Total, Cumulative or student id column")]
+        public void AMissingOrUnreadableUploadFileIsReportedAndNothingIsPosted(string pVarCmsType, string pVarUploadFile, string pVarMessage)
         {
             using (Wizard objWizard = new Wizard())
             {
-                frmGradeBook objGradeBook = objWizard.OpenCourse("Sakai");
+                frmGradeBook objGradeBook = objWizard.OpenCourse(pVarCmsType);
+                if (pVarUploadFile != null)
+                {
+                    File.WriteAllText(objWizard.CourseFile("UploadFile.csv"), pVarUploadFile);
+                }
 
                 objWizard.Click(objGradeBook, "cmdUploadGrade", DialogResult.No);
 
-                Assert.StartsWith("Confirm Relocate: We cannot locate your i>grader score file, UploadFile.csv, within your course folder.", objWizard.lstMessages.Single());
+                Assert.StartsWith(pVarMessage, objWizard.lstMessages.Single());
                 Assert.False(Directory.Exists(objWizard.CourseFile("Uploaded")));
             }
         }
@@ -173,13 +179,30 @@ namespace torveZa.Tests
                 Assert.True(ArchivedGradeBook(objWizard, "WebCTVista").Length > 50000);
                 string[] aryRows = ReportRows(Report());
                 Assert.Equal(150, aryRows.Length);
-                Assert.Equal("Student(s) not enrolled in CMS|g0|||ID - Biology 101; Desc - Biology 101", aryRows.First());
-                Assert.Equal("Student(s) not enrolled in CMS|g149|||ID - Biology 101; Desc - Biology 101", aryRows.Last());
+                Assert.Equal("Student(s) not enrolled in CMS|g0|||ID - BIO101; Desc - Biology 101", aryRows.First());
+                Assert.Equal("Student(s) not enrolled in CMS|g149|||ID - BIO101; Desc - Biology 101", aryRows.Last());
 
                 //--- Ann (first chunk) and Ben (last chunk) went in: lower scores for both are now refused ---
                 File.WriteAllText(objWizard.CourseFile("UploadFile.csv"), "Last Name,First Name,User Id,Session 1\r\nLee,Ann,s1001,2\r\nOrtiz,Ben,s1002,2\r\n");
                 objWizard.Click(objGradeBook, "cmdUploadGrade");
                 Assert.Equal(2, ReportRows(Report()).Length);
+            }
+        }
+
+        //--- Three users of 30,000 characters each: a chunk holds one of them, so 90,000 characters take three chunks ---
+        [Fact]
+        public void AGradebookOfLargeUsersTakesMoreChunksThanItsLengthSuggests()
+        {
+            using (Wizard objWizard = new Wizard())
+            {
+                frmGradeBook objGradeBook = objWizard.OpenCourse("BB91");
+                string strScores = string.Concat(Enumerable.Repeat(",1", 440));
+                File.WriteAllText(objWizard.CourseFile("UploadFile.csv"), "Last Name, First Name (User Name) | Student ID" + string.Concat(Enumerable.Range(1, 440).Select(intIdx => ",Quiz " + intIdx)) +
+                                  "\r\nLee,Ann (s1001) | s1001" + strScores + "\r\nOrtiz,Ben (s1002) | s1002" + strScores + "\r\nSmith,Cara (s1003) | s1003" + strScores + "\r\n");
+
+                objWizard.Click(objGradeBook, "cmdUploadGrade");
+
+                Assert.Equal("CMS Integrate Wizard: Grade(s) uploaded sucessfully to CMS server", objWizard.lstMessages.Single());
             }
         }
 

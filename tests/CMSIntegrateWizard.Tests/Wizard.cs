@@ -93,7 +93,7 @@ namespace torveZa.Tests
         }
 
         //--- Saves a CMS of that type at the stand-in and logs in through frmLogin, as the program starts ---
-        public frmGradeBook Login(string pVarCmsType, string pVarUserName = "instructor1", string pVarPassword = "secret1")
+        public frmGradeBook Login(string pVarCmsType, string pVarUserName = "instructor1", string pVarPassword = "secret&1")
         {
             new clsXML(SettingsFile).SaveNewCMS(strBaseUrl, pVarCmsType, pVarCmsType + " campus", "Roster.csv", "UploadFile.csv", strBaseUrl + "LMSServices.asmx");
             frmLogin objLogin = new frmLogin();
