@@ -353,7 +353,7 @@ namespace torveZa
                 return ("");
         }
 
-        public void SaveNewCMS(String pVarURL, String pVarCmsType, String pVarCmsDesc, String strRosterFileName,String strUploadFileName, String pVarWsURL)
+        public void SaveNewCMS(String pVarURL, String pVarCmsType, String pVarCmsDesc, String pVarRosterFileName,String pVarUploadFileName, String pVarWsURL)
         {
            
             
@@ -396,11 +396,11 @@ namespace torveZa
            xNode.Attributes.SetNamedItem(xAttr);
 
            xAttr = xDoc.CreateAttribute("RosterFileName");
-           xAttr.Value = strRosterFileName.Trim();
+           xAttr.Value = pVarRosterFileName.Trim();
            xNode.Attributes.SetNamedItem(xAttr);
 
            xAttr = xDoc.CreateAttribute("UploadFileName");
-           xAttr.Value = strUploadFileName.Trim();
+           xAttr.Value = pVarUploadFileName.Trim();
            xNode.Attributes.SetNamedItem(xAttr);
           
            //Append the new CMS to the Tree

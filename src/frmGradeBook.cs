@@ -128,11 +128,11 @@ namespace torveZa
                XmlDocument objXML = new XmlDocument();
             XmlElement objRoot;
 
-            string strRemoteId = "";
+            string strStudentID = "";
             frmRptRemoteRegistration frmRegistrationReport;
             string strFirstName = "";
             string strLastName= "";
-            string[] aryRemodes;
+            string[] aryRemoteIds;
             string strEmailId = "";
 
             string[] icols = { "", "", "", "" };
@@ -200,11 +200,11 @@ namespace torveZa
                     {
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
-                            strRemoteId = Gs.Html_Decode(objNode.Attributes.GetNamedItem("uniqueid").Value.ToString()).Trim();
+                            strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("uniqueid").Value.ToString()).Trim();
                         }
                         else
                         {
-                            strRemoteId = objNode.Attributes.GetNamedItem("uniqueid").Value.ToString();
+                            strStudentID = objNode.Attributes.GetNamedItem("uniqueid").Value.ToString();
                         }
                     }
                     catch (Exception ex)
@@ -213,11 +213,11 @@ namespace torveZa
                         {
                             if (clsGlobalDeclarations.blnStartHTMLEncoding)
                             {
-                                strRemoteId = Gs.Html_Decode(objNode.Attributes.GetNamedItem("id").Value.ToString()).Trim();                                
+                                strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("id").Value.ToString()).Trim();                                
                             }
                             else
                             {
-                                strRemoteId = objNode.Attributes.GetNamedItem("id").Value.ToString();
+                                strStudentID = objNode.Attributes.GetNamedItem("id").Value.ToString();
                             }
                         }
                         catch (Exception ex1)
@@ -228,11 +228,11 @@ namespace torveZa
 
                                 if (clsGlobalDeclarations.blnStartHTMLEncoding)
                                 {
-                                    strRemoteId = Gs.Html_Decode(objNode.Attributes.GetNamedItem("userid").Value.ToString()).Trim();
+                                    strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("userid").Value.ToString()).Trim();
                                 }
                                 else
                                 {
-                                    strRemoteId = objNode.Attributes.GetNamedItem("userid").Value.ToString();
+                                    strStudentID = objNode.Attributes.GetNamedItem("userid").Value.ToString();
                                 }
 
 
@@ -259,7 +259,7 @@ namespace torveZa
                             }
                         }
                     }
-                    if (strRemoteId.Trim() != "")
+                    if (strStudentID.Trim() != "")
                     {
                         strFirstName = "";
                         strLastName = "";
@@ -276,12 +276,12 @@ namespace torveZa
                         {
                             if (objNode.Attributes.GetNamedItem("whenadded").Value.ToString().Trim() != "" && objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
                             {
-                                icols = new string[] {strLastName,strFirstName,strRemoteId,strEmailId};
+                                icols = new string[] {strLastName,strFirstName,strStudentID,strEmailId};
                                 frmRegistrationReport.gRoster.Rows.Add(icols);
 
-                                aryRemodes = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
 
-                                for (int idx = 0; idx <= aryRemodes.GetUpperBound(0); idx++)
+                                for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
                                     string strWhenAdded = "";
                                     try
@@ -295,17 +295,17 @@ namespace torveZa
 
                                     if (idx == 0)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[4].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[4].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[5].Value = strWhenAdded;
                                     }
                                     else if (idx == 1)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[6].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[6].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[7].Value = strWhenAdded;
                                     }
                                     else if (idx >= 2)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[8].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[8].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[9].Value = strWhenAdded;
                                         break;
                                     }
@@ -313,27 +313,27 @@ namespace torveZa
                             }
                             else if (objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
                             {
-                                aryRemodes = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
-                                icols = new string[]{strLastName,strFirstName,strRemoteId,strEmailId};
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                icols = new string[]{strLastName,strFirstName,strStudentID,strEmailId};
                                 frmRegistrationReport.gRoster.Rows.Add(icols);
                                 
-                                for (int idx = 0; idx <= aryRemodes.GetUpperBound(0); idx++)
+                                for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
                                     string strWhenAdded = "";
                                     
                                     if (idx == 0)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[4].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[4].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[5].Value = strWhenAdded;
                                     }
                                     else if (idx == 1)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[6].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[6].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count-1].Cells[7].Value = strWhenAdded;
                                     }
                                     else if (idx >= 2)
                                     {
-                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[8].Value = aryRemodes[idx].Trim();
+                                        frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[8].Value = aryRemoteIds[idx].Trim();
                                         frmRegistrationReport.gRoster.Rows[frmRegistrationReport.gRoster.Rows.Count - 1].Cells[9].Value = strWhenAdded;
                                         break;
                                     }
@@ -347,12 +347,12 @@ namespace torveZa
 
                             if (objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
                             {
-                                aryRemodes = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
-                                for (int idx = 0; idx <= aryRemodes.GetUpperBound(0); idx++)
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
                                     string strWhenAdded = "";
                                     
-                                    icols = new string[]{strLastName,strFirstName,strRemoteId,strEmailId,aryRemodes[idx].Trim(),strWhenAdded.Trim()};
+                                    icols = new string[]{strLastName,strFirstName,strStudentID,strEmailId,aryRemoteIds[idx].Trim(),strWhenAdded.Trim()};
                                     frmRegistrationReport.gRoster.Rows.Add(icols);
                                 }
                             }
@@ -718,9 +718,9 @@ namespace torveZa
         {
             if (chkResetAutoLogin.Checked == true && chkResetAutoLogin.Visible == true)
             {
-                ClsINI objClris = new ClsINI(clsGlobalDeclarations.AppFolderPath + "\\CMS.INI");
+                ClsINI objIni = new ClsINI(clsGlobalDeclarations.AppFolderPath + "\\CMS.INI");
 
-                objClris.IniWriteValue("ROOT", "AutoLogin", "False");
+                objIni.IniWriteValue("ROOT", "AutoLogin", "False");
             }
         }
 
@@ -1406,7 +1406,7 @@ namespace torveZa
             return strRetValue.Trim();
         }
 
-        private int FetchUserID(string[] pVarStrHeader)
+        private int FetchUserIdColumnIndex(string[] pVarStrHeader)
         {
             int intRetValue = 0;
             string strColName = "";
@@ -1445,15 +1445,15 @@ namespace torveZa
             string strData = "";
             string[] aryHeader;
             string[] aryRowData;
-            string[] arrPointsPossible;
+            string[] arrLineItemNames;
             char[] arrDelim;
-            int intNoOfColumns = 0;
+            int intNoOfRows = 0;
             string strStudentID = "";
             int intIndexStart = -1;
             int intIdxUserId = -1;
             string strGrades = "";
             string sData = "";
-            int intscoreRow = 0;
+            int intScoreCol = 0;
 
 
 
@@ -1462,10 +1462,10 @@ namespace torveZa
             cmdUploadGrade.Enabled = false;
             this.Refresh();
 
-            intNoOfColumns = GetTotalRowsInFile(pVarStrFileName);
+            intNoOfRows = GetTotalRowsInFile(pVarStrFileName);
             
             Pb.Visible = true;
-            Pb.Maximum = intNoOfColumns + 1;
+            Pb.Maximum = intNoOfRows + 1;
             Pb.Value = 0;
             Pb.Minimum = 0;
             
@@ -1505,33 +1505,33 @@ namespace torveZa
                     
                     aryHeader = strData.Split(arrDelim);
                     intIndexStart = FetchStartIndex(aryHeader);
-                    intIdxUserId = FetchUserID(aryHeader);
+                    intIdxUserId = FetchUserIdColumnIndex(aryHeader);
                     if (intIndexStart < 0)
                     {
                         MessageBox.Show("The first row of the upload file has no Total, Cumulative or student id column", "Unable to Read CSV", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return "";
                     }
                     
-                    intscoreRow = 0;                    
-                    arrPointsPossible = new string[aryHeader.GetUpperBound(0)];
+                    intScoreCol = 0;                    
+                    arrLineItemNames = new string[aryHeader.GetUpperBound(0)];
                     
                     //--- Load the array with and decompose the aryHeader pointsPossible ---
-                    string[] arrPointsPossibleExtracted;
-                    arrPointsPossibleExtracted = new string[aryHeader.GetUpperBound(0)];
+                    string[] arrPointsPossible;
+                    arrPointsPossible = new string[aryHeader.GetUpperBound(0)];
                     
                     for(int intIdx = intIndexStart; intIdx <= aryHeader.GetUpperBound(0); intIdx ++)
                     {
-                        arrPointsPossible[intscoreRow] = aryHeader[intIdx].Trim();
-                        if(arrPointsPossible[intscoreRow].IndexOf("|") >= 0)
+                        arrLineItemNames[intScoreCol] = aryHeader[intIdx].Trim();
+                        if(arrLineItemNames[intScoreCol].IndexOf("|") >= 0)
                         {
-                            arrPointsPossibleExtracted[intscoreRow] = arrPointsPossible[intscoreRow].Substring(arrPointsPossible[intscoreRow].IndexOf("|") + 1,(arrPointsPossible[intscoreRow].Length) - (arrPointsPossible[intscoreRow].IndexOf("|") + 1));
-                            arrPointsPossible[intscoreRow] = arrPointsPossible[intscoreRow].Substring(0,arrPointsPossible[intscoreRow].IndexOf("|"));
+                            arrPointsPossible[intScoreCol] = arrLineItemNames[intScoreCol].Substring(arrLineItemNames[intScoreCol].IndexOf("|") + 1,(arrLineItemNames[intScoreCol].Length) - (arrLineItemNames[intScoreCol].IndexOf("|") + 1));
+                            arrLineItemNames[intScoreCol] = arrLineItemNames[intScoreCol].Substring(0,arrLineItemNames[intScoreCol].IndexOf("|"));
                         } else
                         {
-                            arrPointsPossibleExtracted[intscoreRow] = "";
+                            arrPointsPossible[intScoreCol] = "";
                         }
                         
-                        intscoreRow ++;
+                        intScoreCol ++;
                     }
 
 
@@ -1554,7 +1554,7 @@ namespace torveZa
                     {
 
                         //--- Format the xml ---
-                        intscoreRow = 0;
+                        intScoreCol = 0;
 
                         if (Pb.Value < Pb.Maximum)
                         {
@@ -1607,8 +1607,8 @@ namespace torveZa
                                 if (aryRowData[intIdx].Trim().Replace("\"", "").Trim() != "")
                                 {
                                     strGrades = strGrades + "<lineitem name=\"";
-                                    strGrades = strGrades + Gs.Html_Encode(arrPointsPossible[intscoreRow].Replace(strQuote, "").Trim()) + "\"";
-                                    strGrades = strGrades + " pointspossible=" + '"' + Gs.Html_Encode(((arrPointsPossibleExtracted[intscoreRow].Length > 0) ? arrPointsPossibleExtracted[intscoreRow] : GetPointsPossible())) + '"';
+                                    strGrades = strGrades + Gs.Html_Encode(arrLineItemNames[intScoreCol].Replace(strQuote, "").Trim()) + "\"";
+                                    strGrades = strGrades + " pointspossible=" + '"' + Gs.Html_Encode(((arrPointsPossible[intScoreCol].Length > 0) ? arrPointsPossible[intScoreCol] : GetPointsPossible())) + '"';
                                     strGrades = strGrades + " type=\"";
                                     strGrades = strGrades + Gs.Html_Encode(GetCategory()) + "\"";
                                     strGrades = strGrades + " score=\"";
@@ -1619,10 +1619,10 @@ namespace torveZa
                             {
                                 if (aryRowData[intIdx].Trim().Replace("\"", "").Trim() != "")
                                 {
-                                    strGrades = strGrades + "<lineitem name=" + '"' + Gs.Html_Encode(arrPointsPossible[intscoreRow].Replace(strQuote, "").Trim()) + '"' + " pointspossible=" + '"' + Gs.Html_Encode(((arrPointsPossibleExtracted[intscoreRow].Length > 0) ? arrPointsPossibleExtracted[intscoreRow] : GetPointsPossible())) + '"' + " type=" + '"' + Gs.Html_Encode(GetCategory()) + '"' + " score=" + '"' + Gs.Html_Encode("0") + '"' + "/>";
+                                    strGrades = strGrades + "<lineitem name=" + '"' + Gs.Html_Encode(arrLineItemNames[intScoreCol].Replace(strQuote, "").Trim()) + '"' + " pointspossible=" + '"' + Gs.Html_Encode(((arrPointsPossible[intScoreCol].Length > 0) ? arrPointsPossible[intScoreCol] : GetPointsPossible())) + '"' + " type=" + '"' + Gs.Html_Encode(GetCategory()) + '"' + " score=" + '"' + Gs.Html_Encode("0") + '"' + "/>";
                                 }
                             }
-                            intscoreRow = intscoreRow + 1;
+                            intScoreCol = intScoreCol + 1;
                         }
 
                         
@@ -2376,11 +2376,11 @@ namespace torveZa
                 }
                 var objSw = objConfigCsvPath.CreateText();
 
-                foreach (string cmsCol in arrData)
+                foreach (string strLine in arrData)
                 {
-                    if (cmsCol.Trim() != "")
+                    if (strLine.Trim() != "")
                     {
-                        objSw.WriteLine(cmsCol.Trim());
+                        objSw.WriteLine(strLine.Trim());
                     }
                 }
 
@@ -2433,9 +2433,9 @@ namespace torveZa
             FileInfo objCsvPath;
             StreamReader objStreamReader;
             string strData = "";
-            int intClsIdx = 0;
+            int intConfigIdx = 0;
 
-            clsConfigData[] objCls = new clsConfigData[10000];
+            clsConfigData[] aryConfigData = new clsConfigData[10000];
             string strQuote = System.Convert.ToString('"');
 
             string strMsg = "";
@@ -2452,32 +2452,32 @@ namespace torveZa
                     strData = objStreamReader.ReadLine().Replace(strQuote, "");
                     if (strData.Trim() != "")
                     {
-                        if (objCls[intClsIdx] == null)
+                        if (aryConfigData[intConfigIdx] == null)
                         {
-                            objCls[intClsIdx] = new clsConfigData();
+                            aryConfigData[intConfigIdx] = new clsConfigData();
                         }
-                        objCls[intClsIdx].KeyName = strData.Split(clsGlobalDeclarations.colDelim)[0].Trim();
-                        objCls[intClsIdx].KeyValue = strData.Split(clsGlobalDeclarations.colDelim)[1].Trim();
+                        aryConfigData[intConfigIdx].KeyName = strData.Split(clsGlobalDeclarations.colDelim)[0].Trim();
+                        aryConfigData[intConfigIdx].KeyValue = strData.Split(clsGlobalDeclarations.colDelim)[1].Trim();
 
-                        intClsIdx = intClsIdx + 1;
+                        intConfigIdx = intConfigIdx + 1;
                     }
                 }
 
                 objStreamReader.Close();
                 //--- Check the CMS setting
-                if (intClsIdx > 0)
+                if (intConfigIdx > 0)
                 {
-                    for (intClsIdx = 0; intClsIdx <= objCls.GetUpperBound(0); intClsIdx++)
+                    for (intConfigIdx = 0; intConfigIdx <= aryConfigData.GetUpperBound(0); intConfigIdx++)
                     {
-                        if (objCls[intClsIdx] != null)
+                        if (aryConfigData[intConfigIdx] != null)
                         {
-                            if (objCls[intClsIdx].KeyName.Trim().ToUpper() == "CMS")
+                            if (aryConfigData[intConfigIdx].KeyName.Trim().ToUpper() == "CMS")
                             {
-                                if (objCls[intClsIdx].KeyValue.Trim().ToUpper() != this.FetchConfigCmsSetting().Trim())
+                                if (aryConfigData[intConfigIdx].KeyValue.Trim().ToUpper() != this.FetchConfigCmsSetting().Trim())
                                 {
                                     if (MessageBox.Show(strMsg, "Confirm Config", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                                     {
-                                        objCls[intClsIdx].KeyValue = this.FetchConfigCmsSetting().Trim();
+                                        aryConfigData[intConfigIdx].KeyValue = this.FetchConfigCmsSetting().Trim();
                                         objCsvPath.MoveTo(clsGlobalDeclarations.AppFolderPath + "\\SessionData\\Config_backup_" + (DateTime.Now.Month.ToString()) + (DateTime.Now.Day.ToString()) + (DateTime.Now.Year.ToString()) + (DateTime.Now.Hour.ToString()) + (DateTime.Now.Minute.ToString()) + (DateTime.Now.Second.ToString()) + ".csv");
                                         objCsvPath = new FileInfo(clsGlobalDeclarations.AppFolderPath + "\\SessionData\\Config.csv");
 
@@ -2488,7 +2488,7 @@ namespace torveZa
                                         }
 
                                         var objSw = objCsvPath.CreateText();
-                                        foreach(clsConfigData objLine in objCls)
+                                        foreach(clsConfigData objLine in aryConfigData)
                                         {
                                             if (objLine != null) 
                                             {
@@ -2524,12 +2524,12 @@ namespace torveZa
             if (File.Exists(GetAbsoluteApplicationPath() + "\\CMS_Wizard.XML"))
             {
                 clsXML xmlCredentials = new clsXML(GetAbsoluteApplicationPath() + "\\CMS_Wizard.XML");                
-                int intCmsValue = xmlCredentials.FetchSelectedCourseIdx();
+                int intSelectedCourseIdx = xmlCredentials.FetchSelectedCourseIdx();
                 //--- Auto select the course in the drop downs' ---
 
-                if ((intCmsValue != -1) && ((CmbCourse.Items.Count - 1) >= intCmsValue) && CmbCourse.Items.Count >= 0)
+                if ((intSelectedCourseIdx != -1) && ((CmbCourse.Items.Count - 1) >= intSelectedCourseIdx) && CmbCourse.Items.Count >= 0)
                 {
-                    CmbCourse.SelectedIndex = intCmsValue;
+                    CmbCourse.SelectedIndex = intSelectedCourseIdx;
                 }
             }
         }
@@ -2593,7 +2593,7 @@ namespace torveZa
                     //--- Split the grade book into chunks and post each chunk to the web service --
                     string strGradeBook;
                     string strCourseId;
-                    string strErrConcoction = "";
+                    string strErrReportXml = "";
                     
                     strGradeBook = sGrades;
                     strCourseId = sGrades.Substring(sGrades.IndexOf("courseid=") + 10);
@@ -2707,7 +2707,7 @@ namespace torveZa
                     Pb.Visible = false;
                     Pb.Refresh();
                     this.Refresh();
-                    strErrConcoction = "";
+                    strErrReportXml = "";
 
                     if (strPostedBackBBScoreUpdateError.Trim() != "")
                         strErrXml = strErrXml + "<Scoreupdateerrors>" + strPostedBackBBScoreUpdateError + "</Scoreupdateerrors>";
@@ -2720,19 +2720,19 @@ namespace torveZa
 
                     if (strErrXml.Trim() != "")
                     {
-                        strErrConcoction = strErrConcoction + "<?xml version=" + '"' + "1.0" + '"' + " encoding=" + '"' + "utf-8" + '"' + "?>" +
+                        strErrReportXml = strErrReportXml + "<?xml version=" + '"' + "1.0" + '"' + " encoding=" + '"' + "utf-8" + '"' + "?>" +
                                                     "<errors courseid=" + '"' + strCourseId + '"' + ">";
-                        strErrConcoction = strErrConcoction + strErrXml;
-                        strErrConcoction = strErrConcoction + "</errors>";
+                        strErrReportXml = strErrReportXml + strErrXml;
+                        strErrReportXml = strErrReportXml + "</errors>";
                         
                     }
 
-                    if ((strErrConcoction.Trim() == "" && strRetVal.Trim() != ""))
+                    if ((strErrReportXml.Trim() == "" && strRetVal.Trim() != ""))
                     {
-                        strErrConcoction = strRetVal;
+                        strErrReportXml = strRetVal;
                     }
 
-                    strRetVal = strErrConcoction;
+                    strRetVal = strErrReportXml;
                 }
                 catch (Exception ex)
                 {

@@ -537,19 +537,19 @@ namespace torveZa
                                 {
                                     xmlResultList.LoadXml(resultList);
 
-                                    XmlElement gradeElem = xmlResultList.DocumentElement;
-                                    if (gradeElem.Attributes.GetNamedItem("Status") != null)
+                                    XmlElement resultElem = xmlResultList.DocumentElement;
+                                    if (resultElem.Attributes.GetNamedItem("Status") != null)
                                     {
-                                        if (gradeElem.GetAttribute("Status").ToString().Trim().ToUpper() == "TRUE")
+                                        if (resultElem.GetAttribute("Status").ToString().Trim().ToUpper() == "TRUE")
                                         {
                                             r.blnStatus = true;
-                                            r.strError = gradeElem.GetAttribute("Message").ToString().Trim();
+                                            r.strError = resultElem.GetAttribute("Message").ToString().Trim();
                                         }
                                         else
                                         {
                                             bErrorOccured = true;
                                             r.blnStatus = false;
-                                            r.strError = gradeElem.GetAttribute("Message").ToString().Trim();
+                                            r.strError = resultElem.GetAttribute("Message").ToString().Trim();
                                             if (errorReport[iCountErrorReport] == null)
                                             {
                                                 errorReport[iCountErrorReport] = new clsRemoteUpload();
@@ -557,7 +557,7 @@ namespace torveZa
                                             errorReport[iCountErrorReport].LastName = r.LastName.ToString();
                                             errorReport[iCountErrorReport].FirstName = r.FirstName.ToString();
                                             errorReport[iCountErrorReport].StudentId = r.strUniqueID.ToString().Trim();
-                                            errorReport[iCountErrorReport].strError = gradeElem.GetAttribute("Message").ToString().Trim();
+                                            errorReport[iCountErrorReport].strError = resultElem.GetAttribute("Message").ToString().Trim();
                                             errorReport[iCountErrorReport].strRemoteID = remLst.ToString().Trim();
                                             iCountErrorReport = iCountErrorReport + 1;
                                         }
@@ -642,7 +642,7 @@ namespace torveZa
 
         private string FetchRemoteID(string pVarStudentId)
         {
-            string pVarRemoteId = "";
+            string strRemoteIds = "";
             foreach (string remote in sRemotes)
             {
                 if (remote.Trim() != "")
@@ -653,13 +653,13 @@ namespace torveZa
                         {
                             if (remote.Split(',')[1].Trim().ToUpper() == pVarStudentId.Trim().ToUpper())
                             {
-                                pVarRemoteId = pVarRemoteId + NormalizeRemoteForReading((remote.Split(',')[0].Trim())) + ",";
+                                strRemoteIds = strRemoteIds + NormalizeRemoteForReading((remote.Split(',')[0].Trim())) + ",";
                             }
                         }
                     }
                 }
             }
-            return pVarRemoteId.Trim();
+            return strRemoteIds.Trim();
         }
         private void cmdExit1_Click(object sender, System.EventArgs e)
         {
