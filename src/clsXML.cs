@@ -271,16 +271,13 @@ namespace torveZa
 
         public void  SavePassword(String pVarStrKey,String pVarPwd)
         {
-            String tempPwd;
              foreach (XmlNode xNode in xEle.ChildNodes.Item(0).ChildNodes)
             {
                 if (pVarStrKey.Trim().ToUpper() == xNode.Attributes.GetNamedItem("Key").Value.Trim().ToUpper())
                 {
                     if (pVarPwd.Trim() != "")
                     {
-                        tempPwd = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(clsGS.Html_Encode(pVarPwd.Trim())), null, DataProtectionScope.CurrentUser));
-                        
-                        xNode.Attributes.GetNamedItem("Pwd").Value = tempPwd;
+                        xNode.Attributes.GetNamedItem("Pwd").Value = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(clsGS.Html_Encode(pVarPwd.Trim())), null, DataProtectionScope.CurrentUser));
                     }
                     else
                     {

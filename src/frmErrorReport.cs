@@ -682,11 +682,8 @@ namespace torveZa
                     Directory.CreateDirectory(clsGlobalDeclarations.AppFolderPath + "\\Uploaded\\Transmission Reports\\" + clsGlobalDeclarations.CmsDescription);
                 }
 
-                string temp = "";
-                temp = clsGlobalDeclarations.AppFolderPath + "\\Uploaded\\Transmission Reports\\" + clsGlobalDeclarations.CmsDescription + "\\Error_"+
-                    clsGlobalDeclarations.strErrorReportName;
-
-                ErrorXMLDoc.Save(temp);
+                ErrorXMLDoc.Save(clsGlobalDeclarations.AppFolderPath + "\\Uploaded\\Transmission Reports\\" + clsGlobalDeclarations.CmsDescription + "\\Error_"+
+                    clsGlobalDeclarations.strErrorReportName);
 
             }   
 

@@ -104,8 +104,7 @@ namespace torveZa
 
         private string GetAbsoluteApplicationPath()
         {
-            string executablePath = Application.ExecutablePath.Trim();
-            System.IO.FileInfo objFile = new System.IO.FileInfo(executablePath);
+            System.IO.FileInfo objFile = new System.IO.FileInfo(Application.ExecutablePath.Trim());
 
             return objFile.DirectoryName.ToString();
         }
@@ -153,8 +152,7 @@ namespace torveZa
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);
-                ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                objWs.Credentials = objCredentials;
+                objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                 objWs.PreAuthenticate = true;
             }
 
@@ -699,8 +697,7 @@ namespace torveZa
 
                     strUserName = Gs.SimpleStringDecrypt(strUserName);
                     strPassword = Gs.SimpleStringDecrypt(strPassword);
-                    ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                    objWs.Credentials = objCredentials;
+                    objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                     objWs.PreAuthenticate = true;
                 }
                 if (clsGlobalDeclarations.CmsType.ToLower().Trim() != "sakai" && clsGlobalDeclarations.CmsType.ToLower().Trim() != "moodle")
@@ -752,8 +749,7 @@ namespace torveZa
 
                     strUserName = Gs.SimpleStringDecrypt(strUserName);
                     strPassword = Gs.SimpleStringDecrypt(strPassword);
-                    ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                    objWs.Credentials = objCredentials;
+                    objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                     objWs.PreAuthenticate = true;
                 }
 
@@ -1028,9 +1024,8 @@ namespace torveZa
 
                         }
                         
-                        string myData = strHeader + strRowData;
                         StreamWriter objStreamWriter = objFilePath.CreateText();
-                        objStreamWriter.Write(myData);
+                        objStreamWriter.Write(strHeader + strRowData);
                         
                         objStreamWriter.Close();
                         objStreamWriter.Dispose();
@@ -2057,7 +2052,6 @@ namespace torveZa
             //--- POST THE UPDATED FILE TO THE URL 
             //--- 1. CREATE THE URL
             
-            string ret = "";
             string strCmsUrl = clsGlobalDeclarations.CMSAddress.Trim();
 
             //--- Get the course id ---
@@ -2087,11 +2081,7 @@ namespace torveZa
 
 
 
-            ret = retrieveFromURL(ref request);
-            
-            
-            
-            return ret;
+            return retrieveFromURL(ref request);
         }
         
         private string PostGradesSakai(string sGrades)
@@ -2099,7 +2089,6 @@ namespace torveZa
             //--- POST THE UPDATED FILE TO THE URL 
             //--- 1. CREATE THE URL
 
-            string ret = "";
             string strCmsUrl = clsGlobalDeclarations.CMSAddress.Trim();
 
             //--- Get the course id ---
@@ -2125,11 +2114,7 @@ namespace torveZa
 
 
 
-            ret = retrieveFromURL(ref request);
-
-
-
-            return ret;
+            return retrieveFromURL(ref request);
         }
 
         private string PostGrades(string sGrades, string sUserName, string sPassword, string sLmsType, string sLmsUrl, string pVarCourseID)
@@ -2157,8 +2142,7 @@ namespace torveZa
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);
-                ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                objWs.Credentials = objCredentials;
+                objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                 objWs.PreAuthenticate = true;
             }
 
@@ -2248,7 +2232,6 @@ namespace torveZa
             XmlDocument xDocGrades = new XmlDocument();
             string strIdAttribute = "userid";
             XmlElement xEnrolmentRoot, xGradesRoot;
-            string strRetValue = "";
 
             xDocEnrolment.LoadXml(pVarEnrolment);
             xDocGrades.LoadXml(pVarGrades);
@@ -2279,8 +2262,7 @@ namespace torveZa
                 }
             }
 
-            strRetValue = xDocGrades.OuterXml.Trim();
-            return strRetValue;
+            return xDocGrades.OuterXml.Trim();
         }
 
         private void frmGradeBook_Load(System.Object sender, System.EventArgs e)
@@ -2558,8 +2540,7 @@ namespace torveZa
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);
-                ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                objWs.Credentials = objCredentials;
+                objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                 objWs.PreAuthenticate = true;
             }
             
@@ -2765,7 +2746,6 @@ namespace torveZa
         {
             if (CmbCourse.Text.Trim() != "")
             {
-                string CourseName = "";
                 TT2.IsBalloon = true;
                 TT2.ToolTipIcon = ToolTipIcon.Info;
                 TT2.ShowAlways = true;
@@ -2779,8 +2759,7 @@ namespace torveZa
                 TT2.Active = true;
                 TT2.ToolTipTitle = this.Text;
 
-                CourseName = CmbCourse.Text.Trim();
-                TT2.SetToolTip(CmbCourse, CourseName);
+                TT2.SetToolTip(CmbCourse, CmbCourse.Text.Trim());
             }
         }
         //---End of display Course Label

@@ -292,8 +292,7 @@ namespace torveZa
             FolderBrowserDialog FBD = new FolderBrowserDialog();
             FBD.Description = "Locate your session data folder";
             FBD.SelectedPath = clsGlobalDeclarations.AppFolderPath;
-            DialogResult dlgResult = FBD.ShowDialog();
-            if (dlgResult == DialogResult.OK)
+            if (FBD.ShowDialog() == DialogResult.OK)
             {
                 lblSessionDataPath.Text = FBD.SelectedPath.ToString();
             }
@@ -351,7 +350,6 @@ namespace torveZa
 
             if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper().CompareTo("TRUE") == 0)
             {
-                ICredentials cre;
                 string newuname, newpaswd;
                 newuname = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
                 newpaswd = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
@@ -359,8 +357,7 @@ namespace torveZa
                 newuname = Gs.SimpleStringDecrypt(newuname);
                 newpaswd = Gs.SimpleStringDecrypt(newpaswd);
 
-                cre = new System.Net.NetworkCredential(newuname, newpaswd);
-                ws.Credentials = cre;
+                ws.Credentials = new System.Net.NetworkCredential(newuname, newpaswd);
                 ws.PreAuthenticate = true;
             }
 
@@ -621,8 +618,7 @@ namespace torveZa
                 {
                     if (eProces != null)
                     {
-                        string[] it = { eProces.LastName, eProces.FirstName, eProces.StudentId, eProces.strRemoteID, eProces.strError.Trim() };
-                        frmRemoteUploaderrd.gRemote.Rows.Add(it);
+                        frmRemoteUploaderrd.gRemote.Rows.Add(new string[] { eProces.LastName, eProces.FirstName, eProces.StudentId, eProces.strRemoteID, eProces.strError.Trim() });
                     }
                 }
                 frmRemoteUploaderrd.ShowDialog(this);

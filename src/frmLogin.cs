@@ -256,8 +256,7 @@ namespace torveZa
 
                         strUserName = Gs.SimpleStringDecrypt(strUserName);
                         strPassword = Gs.SimpleStringDecrypt(strPassword);
-                        ICredentials objCredentials = new System.Net.NetworkCredential(strUserName, strPassword);
-                        objWs.Credentials = objCredentials;
+                        objWs.Credentials = new System.Net.NetworkCredential(strUserName, strPassword);
                         objWs.PreAuthenticate = true;
                     }
 
