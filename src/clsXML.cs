@@ -133,7 +133,7 @@ namespace torveZa
 
             try
             {
-                strReturnValue = xEle.Attributes.GetNamedItem("wsURL").Value.ToString().Trim();
+                strReturnValue = xEle.Attributes.GetNamedItem("wsURL").Value.Trim();
             }
             catch
             {

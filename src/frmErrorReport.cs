@@ -68,8 +68,8 @@ namespace torveZa
                         obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aSerial].Value = intRowNo.ToString();
                         obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aParticulars].Value = ErFile.Name.Replace(".xml", "");
                         obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aDateTime].Value = ErFile.LastWriteTime.ToString();
-                        obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aCmsDesc].Value = CmsDir.Name.ToString();
-                        obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aFileName].Value = ErFile.FullName.ToString();
+                        obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aCmsDesc].Value = CmsDir.Name;
+                        obj.Grid.Rows[obj.Grid.Rows.Count - 1].Cells[clsGlobalDeclarations.aFileName].Value = ErFile.FullName;
 
                         intRowNo++;
                     }
@@ -96,7 +96,7 @@ namespace torveZa
         {
             TreeNode Tn;
 
-            string strTabHead = "StudentID" + Convert.ToChar(9) + "CourseID" + Convert.ToChar(9) + "Message from CMS Server" + Convert.ToChar(9) 
+            string strTabHead = "StudentID" + '\t' + "CourseID" + '\t' + "Message from CMS Server" + '\t' 
                               + "Score\r\n";
             string strTabData = "";
 
@@ -116,7 +116,7 @@ namespace torveZa
                             if (Userdoesnotexisterrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Userdoesnotexisterrors", "Student(s) not enrolled in CMS",
-                                    Userdoesnotexisterrors, "\r\n", Convert.ToChar(9).ToString());
+                                    Userdoesnotexisterrors, "\r\n", "\t");
                             }
 
                             break;
@@ -127,7 +127,7 @@ namespace torveZa
                             if (Scoreupdateerrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Scoreupdateerrors", "Uploaded score less than existing score in CMS",
-                                    Scoreupdateerrors, "\r\n", Convert.ToChar(9).ToString());
+                                    Scoreupdateerrors, "\r\n", "\t");
                             }
 
                             break;
@@ -241,7 +241,7 @@ namespace torveZa
         {
             TreeNode Tn;
 
-            string strTabHead = "StudentID" + Convert.ToChar(9) + "CourseID" + Convert.ToChar(9) + "Message from CMS Server" + Convert.ToChar(9) 
+            string strTabHead = "StudentID" + '\t' + "CourseID" + '\t' + "Message from CMS Server" + '\t' 
                                + "Score\r\n";
             string strTabData = "";
 
@@ -261,7 +261,7 @@ namespace torveZa
                             if (Userdoesnotexisterrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Userdoesnotexisterrors", "Student(s) not enrolled in CMS",
-                                    Userdoesnotexisterrors, "\r\n", Convert.ToChar(9).ToString());
+                                    Userdoesnotexisterrors, "\r\n", "\t");
                             }
                             break;
 
@@ -271,7 +271,7 @@ namespace torveZa
                             if (Scoreupdateerrors.Count > 0)
                             {
                                 strTabData += FormatDataforFile("Scoreupdateerrors", "Uploaded score less than existing score in CMS",
-                                    Scoreupdateerrors, "\r\n", Convert.ToChar(9).ToString());
+                                    Scoreupdateerrors, "\r\n", "\t");
                             }
                             break;
 

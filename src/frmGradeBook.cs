@@ -74,7 +74,7 @@ namespace torveZa
             mnuRegistrationReport.Click += new EventHandler(mnuRegistrationReport_Click);
             mnuDefault.Click += new EventHandler(mnuDefault_Click);
             //--- Read Button Visibility from Config File
-            if (ConfigurationSettings.AppSettings["HideExportGradesButton"].ToString().Trim().ToUpper() == "TRUE")
+            if (ConfigurationSettings.AppSettings["HideExportGradesButton"].Trim().ToUpper() == "TRUE")
             {
                 cmdUploadGrade.Visible = false;
             }
@@ -106,7 +106,7 @@ namespace torveZa
         {
             System.IO.FileInfo objFile = new System.IO.FileInfo(Application.ExecutablePath.Trim());
 
-            return objFile.DirectoryName.ToString();
+            return objFile.DirectoryName;
         }
 
         #endregion
@@ -145,10 +145,10 @@ namespace torveZa
             LMSServices objWs = new LMSServices();
             string strUserName = "";
             string strPassword = "";
-            if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+            if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
             {
-                strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);
@@ -198,11 +198,11 @@ namespace torveZa
                     {
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
-                            strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("uniqueid").Value.ToString()).Trim();
+                            strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("uniqueid").Value).Trim();
                         }
                         else
                         {
-                            strStudentID = objNode.Attributes.GetNamedItem("uniqueid").Value.ToString();
+                            strStudentID = objNode.Attributes.GetNamedItem("uniqueid").Value;
                         }
                     }
                     catch (Exception ex)
@@ -211,11 +211,11 @@ namespace torveZa
                         {
                             if (clsGlobalDeclarations.blnStartHTMLEncoding)
                             {
-                                strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("id").Value.ToString()).Trim();                                
+                                strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("id").Value).Trim();                                
                             }
                             else
                             {
-                                strStudentID = objNode.Attributes.GetNamedItem("id").Value.ToString();
+                                strStudentID = objNode.Attributes.GetNamedItem("id").Value;
                             }
                         }
                         catch (Exception ex1)
@@ -226,11 +226,11 @@ namespace torveZa
 
                                 if (clsGlobalDeclarations.blnStartHTMLEncoding)
                                 {
-                                    strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("userid").Value.ToString()).Trim();
+                                    strStudentID = Gs.Html_Decode(objNode.Attributes.GetNamedItem("userid").Value).Trim();
                                 }
                                 else
                                 {
-                                    strStudentID = objNode.Attributes.GetNamedItem("userid").Value.ToString();
+                                    strStudentID = objNode.Attributes.GetNamedItem("userid").Value;
                                 }
 
 
@@ -241,7 +241,7 @@ namespace torveZa
                                 {
                                     if (objRoot.GetElementsByTagName("errormessage").Count > -1)
                                     {
-                                        MessageBox.Show(this, "Unable to read Enrolment: '" + objRoot.GetElementsByTagName("errormessage").Item(0).InnerText.ToString().Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(this, "Unable to read Enrolment: '" + objRoot.GetElementsByTagName("errormessage").Item(0).InnerText.Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     else
                                     {
@@ -262,29 +262,29 @@ namespace torveZa
                         strFirstName = "";
                         strLastName = "";
                         strEmailId = "";
-                        strLastName = Gs.Html_Decode(objNode.Attributes.GetNamedItem("lastname").Value.ToString()).Trim();
-                        strFirstName = Gs.Html_Decode(objNode.Attributes.GetNamedItem("firstname").Value.ToString()).Trim();
+                        strLastName = Gs.Html_Decode(objNode.Attributes.GetNamedItem("lastname").Value).Trim();
+                        strFirstName = Gs.Html_Decode(objNode.Attributes.GetNamedItem("firstname").Value).Trim();
 
                         if (objNode.Attributes.GetNamedItem("emailid") != null)
                         {
-                            strEmailId = objNode.Attributes.GetNamedItem("emailid").Value.ToString().Trim();
+                            strEmailId = objNode.Attributes.GetNamedItem("emailid").Value.Trim();
                         }
                         
                         if (objNode.Attributes.GetNamedItem("whenadded") != null)
                         {
-                            if (objNode.Attributes.GetNamedItem("whenadded").Value.ToString().Trim() != "" && objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
+                            if (objNode.Attributes.GetNamedItem("whenadded").Value.Trim() != "" && objNode.Attributes.GetNamedItem("clickerid").Value.Trim() != "")
                             {
                                 icols = new string[] {strLastName,strFirstName,strStudentID,strEmailId};
                                 frmRegistrationReport.gRoster.Rows.Add(icols);
 
-                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.Trim()).Split(cColDelim);
 
                                 for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
                                     string strWhenAdded = "";
                                     try
                                     {
-                                        strWhenAdded = Gs.Html_Decode(objNode.Attributes.GetNamedItem("whenadded").Value.ToString().Trim()).Split(cColDelim)[idx].Trim();
+                                        strWhenAdded = Gs.Html_Decode(objNode.Attributes.GetNamedItem("whenadded").Value.Trim()).Split(cColDelim)[idx].Trim();
                                     }
                                     catch
                                     {
@@ -309,9 +309,9 @@ namespace torveZa
                                     }
                                 }
                             }
-                            else if (objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
+                            else if (objNode.Attributes.GetNamedItem("clickerid").Value.Trim() != "")
                             {
-                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.Trim()).Split(cColDelim);
                                 icols = new string[]{strLastName,strFirstName,strStudentID,strEmailId};
                                 frmRegistrationReport.gRoster.Rows.Add(icols);
                                 
@@ -343,9 +343,9 @@ namespace torveZa
                         {
 
 
-                            if (objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim() != "")
+                            if (objNode.Attributes.GetNamedItem("clickerid").Value.Trim() != "")
                             {
-                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Split(cColDelim);
+                                aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.Trim()).Split(cColDelim);
                                 for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
                                     string strWhenAdded = "";
@@ -577,8 +577,8 @@ namespace torveZa
                                                 aryDuplicates[intRetPosition] = new clsRemote();
                                             }
 
-                                            aryDuplicates[intRetPosition].StudentID = objRecSearch.StudentID.ToString().Trim().ToUpper();
-                                            aryDuplicates[intRetPosition].RemoteID = objRecSearch.RemoteID.ToString().Trim().ToUpper();
+                                            aryDuplicates[intRetPosition].StudentID = objRecSearch.StudentID.Trim().ToUpper();
+                                            aryDuplicates[intRetPosition].RemoteID = objRecSearch.RemoteID.Trim().ToUpper();
                                         }
                                     }
                                     else
@@ -690,10 +690,10 @@ namespace torveZa
                 string isLoggedOut = "";
                 string strUserName = "";
                 string strPassword = "";
-                if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+                if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
                 {
-                    strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                    strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                    strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                    strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                     strUserName = Gs.SimpleStringDecrypt(strUserName);
                     strPassword = Gs.SimpleStringDecrypt(strPassword);
@@ -742,10 +742,10 @@ namespace torveZa
             
                 string strUserName = "";
                 string strPassword = "";
-                if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+                if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
                 {
-                    strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                    strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                    strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                    strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                     strUserName = Gs.SimpleStringDecrypt(strUserName);
                     strPassword = Gs.SimpleStringDecrypt(strPassword);
@@ -823,11 +823,11 @@ namespace torveZa
                         {
                             if (clsGlobalDeclarations.blnStartHTMLEncoding)
                             {
-                                strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("uniqueid").Value.ToString()).Trim();
+                                strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("uniqueid").Value).Trim();
                             }
                             else
                             {
-                                strStudentID = objStudent.Attributes.GetNamedItem("uniqueid").Value.ToString();
+                                strStudentID = objStudent.Attributes.GetNamedItem("uniqueid").Value;
                             }
                         }
                         catch (Exception ex)
@@ -836,11 +836,11 @@ namespace torveZa
                             {
                                 if (clsGlobalDeclarations.blnStartHTMLEncoding)
                                 {
-                                    strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("id").Value.ToString()).Trim();
+                                    strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("id").Value).Trim();
                                 }
                                 else
                                 {
-                                    strStudentID = objStudent.Attributes.GetNamedItem("id").Value.ToString();
+                                    strStudentID = objStudent.Attributes.GetNamedItem("id").Value;
                                 }
                             }
                             catch (Exception ex1)
@@ -851,11 +851,11 @@ namespace torveZa
 
                                     if (clsGlobalDeclarations.blnStartHTMLEncoding)
                                     {
-                                        strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("userid").Value.ToString()).Trim();
+                                        strStudentID = Gs.Html_Decode(objStudent.Attributes.GetNamedItem("userid").Value).Trim();
                                     }
                                     else
                                     {
-                                        strStudentID = objStudent.Attributes.GetNamedItem("userid").Value.ToString();
+                                        strStudentID = objStudent.Attributes.GetNamedItem("userid").Value;
                                     }
 
 
@@ -866,7 +866,7 @@ namespace torveZa
                                     {
                                         if (xReformat.GetElementsByTagName("errormessage").Count > -1)
                                         {
-                                            MessageBox.Show(this, "Unable to read Enrolment: '" + xReformat.GetElementsByTagName("errormessage").Item(0).InnerText.ToString().Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                            MessageBox.Show(this, "Unable to read Enrolment: '" + xReformat.GetElementsByTagName("errormessage").Item(0).InnerText.Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                         }
                                         else
                                         {
@@ -887,29 +887,29 @@ namespace torveZa
                         //--- Process the xml into a datastrucutre format
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
-                            strData = strData + strStudentID.Trim() + clsGlobalDeclarations.strRosterColSeperator + Gs.Html_Decode(objStudent.Attributes.GetNamedItem("firstname").Value.ToString()).Trim() + clsGlobalDeclarations.strRosterColSeperator + Gs.Html_Decode(objStudent.Attributes.GetNamedItem("lastname").Value.ToString()).Trim() + clsGlobalDeclarations.strRosterColSeperator + "0" + clsGlobalDeclarations.strRosterColSeperator + CmbCourse.Text.Trim() + clsGlobalDeclarations.strRosterRowSeperator;
+                            strData = strData + strStudentID.Trim() + clsGlobalDeclarations.strRosterColSeperator + Gs.Html_Decode(objStudent.Attributes.GetNamedItem("firstname").Value).Trim() + clsGlobalDeclarations.strRosterColSeperator + Gs.Html_Decode(objStudent.Attributes.GetNamedItem("lastname").Value).Trim() + clsGlobalDeclarations.strRosterColSeperator + "0" + clsGlobalDeclarations.strRosterColSeperator + CmbCourse.Text.Trim() + clsGlobalDeclarations.strRosterRowSeperator;
                         }
                         else
                         {
-                            strData = strData + strStudentID.Trim() + clsGlobalDeclarations.strRosterColSeperator + objStudent.Attributes.GetNamedItem("firstname").Value.ToString() + clsGlobalDeclarations.strRosterColSeperator + objStudent.Attributes.GetNamedItem("lastname").Value.ToString() + clsGlobalDeclarations.strRosterColSeperator + "0" + clsGlobalDeclarations.strRosterColSeperator + CmbCourse.Text.Trim() + clsGlobalDeclarations.strRosterRowSeperator;
+                            strData = strData + strStudentID.Trim() + clsGlobalDeclarations.strRosterColSeperator + objStudent.Attributes.GetNamedItem("firstname").Value + clsGlobalDeclarations.strRosterColSeperator + objStudent.Attributes.GetNamedItem("lastname").Value + clsGlobalDeclarations.strRosterColSeperator + "0" + clsGlobalDeclarations.strRosterColSeperator + CmbCourse.Text.Trim() + clsGlobalDeclarations.strRosterRowSeperator;
                         }
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
-                            SaveScores(strStudentID.Trim(), Gs.Html_Decode(objStudent.Attributes.GetNamedItem("firstname").Value.ToString().Trim()).Trim(), Gs.Html_Decode(objStudent.Attributes.GetNamedItem("lastname").Value.ToString().Trim()).Trim(), CmbCourse.Text.Trim(), System.Convert.ToDecimal("0"));
+                            SaveScores(strStudentID.Trim(), Gs.Html_Decode(objStudent.Attributes.GetNamedItem("firstname").Value.Trim()).Trim(), Gs.Html_Decode(objStudent.Attributes.GetNamedItem("lastname").Value.Trim()).Trim(), CmbCourse.Text.Trim(), 0);
                         }
                         else
                         {
-                            SaveScores(strStudentID.Trim(), objStudent.Attributes.GetNamedItem("firstname").Value.ToString().Trim(), objStudent.Attributes.GetNamedItem("lastname").Value.ToString().Trim(), CmbCourse.Text.Trim(), System.Convert.ToDecimal("0"));
+                            SaveScores(strStudentID.Trim(), objStudent.Attributes.GetNamedItem("firstname").Value.Trim(), objStudent.Attributes.GetNamedItem("lastname").Value.Trim(), CmbCourse.Text.Trim(), 0);
                         }
 
                         //--- Save remote id (from the opscode to the destination)
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
-                            StoreRemoteID(Gs.Html_Decode(objStudent.Attributes.GetNamedItem("clickerid").Value.ToString().Trim()).Trim(), strStudentID.Trim());
+                            StoreRemoteID(Gs.Html_Decode(objStudent.Attributes.GetNamedItem("clickerid").Value.Trim()).Trim(), strStudentID.Trim());
                         }
                         else
                         {
-                            StoreRemoteID(objStudent.Attributes.GetNamedItem("clickerid").Value.ToString().Trim(), strStudentID.Trim());
+                            StoreRemoteID(objStudent.Attributes.GetNamedItem("clickerid").Value.Trim(), strStudentID.Trim());
                         }
                     }
                 }
@@ -928,17 +928,17 @@ namespace torveZa
                             strHeader = strHeader + "Last Name, First Name (User Name) | Student ID" + clsGlobalDeclarations.strRosterColSeperator + GetCourseName() + clsGlobalDeclarations.strRosterRowSeperator;
                             break;
                         case "MO":
-                            clsGlobalDeclarations.strRosterRowSeperator = System.Convert.ToString('\n');
+                            clsGlobalDeclarations.strRosterRowSeperator = "\n";
                             strHeader = strHeader + "First Name " + '\t' + " Surname " + '\t' + " Email address " + clsGlobalDeclarations.strRosterColSeperator + GetCourseName() + clsGlobalDeclarations.strRosterRowSeperator;
                             break;
                         case "AN":
-                            clsGlobalDeclarations.strRosterRowSeperator = System.Convert.ToString('\n');
+                            clsGlobalDeclarations.strRosterRowSeperator = "\n";
                             strHeader = strHeader + "Name,User ID," + GetCourseName() + " \r\n";
                             clsGlobalDeclarations.strRosterColSeperator = " ,";
                             clsGlobalDeclarations.strRosterRowSeperator = " \r\n";
                             break;
                         case "SA":
-                            clsGlobalDeclarations.strRosterRowSeperator = System.Convert.ToString('\n');
+                            clsGlobalDeclarations.strRosterRowSeperator = "\n";
                             strHeader = strHeader + "Student ID,Student Name," + GetCourseName() + " " + clsGlobalDeclarations.strRosterRowSeperator;
                             clsGlobalDeclarations.strRosterColSeperator = ",";
                             break;
@@ -1134,7 +1134,7 @@ namespace torveZa
                 else if (GradeBook[intIdx].StudentID.Trim().ToUpper() == "")
                 {
                     //--- Should never come into this block ---
-                    strRetValue = System.Convert.ToString(0);
+                    strRetValue = "0";
                     break;
                 }
             }
@@ -1158,7 +1158,7 @@ namespace torveZa
                             strRetValue = StudentRoster[intIdx].FirstName.Trim() + '\t' + StudentRoster[intIdx].LastName.Trim() + '\t' + StudentRoster[intIdx].StudentId.Trim();
                             break;
                         case "AN":
-                            strRetValue = '"' + StudentRoster[intIdx].LastName.Trim() + "," + StudentRoster[intIdx].FirstName.Trim() + System.Convert.ToString('"') + "," + StudentRoster[intIdx].StudentId.Trim();
+                            strRetValue = '"' + StudentRoster[intIdx].LastName.Trim() + "," + StudentRoster[intIdx].FirstName.Trim() + "\"" + "," + StudentRoster[intIdx].StudentId.Trim();
                             break;
                         case "SA":
                             strRetValue = StudentRoster[intIdx].StudentId.Trim() + "," + '"' + StudentRoster[intIdx].LastName.Trim() + "," + StudentRoster[intIdx].FirstName.Trim() + '"';
@@ -1307,7 +1307,7 @@ namespace torveZa
 
             for (int intIdx=0;intIdx<= pVarStrHeader.GetUpperBound(0);intIdx ++)
             {
-                if (pVarStrHeader[intIdx].Replace(System.Convert.ToString('"'),"").Trim().ToUpper() == "TOTAL" || pVarStrHeader[intIdx].Replace(System.Convert.ToString('"'),"").Trim().ToUpper() == "CUMULATIVE")
+                if (pVarStrHeader[intIdx].Replace("\"","").Trim().ToUpper() == "TOTAL" || pVarStrHeader[intIdx].Replace("\"","").Trim().ToUpper() == "CUMULATIVE")
                 {
                     intRetValue = intIdx + 1;
                     break;
@@ -1328,7 +1328,7 @@ namespace torveZa
 
                 for (int intIdx = 0; intIdx <= pVarStrHeader.GetUpperBound(0); intIdx++)
                 {
-                    if (pVarStrHeader[intIdx].Replace(System.Convert.ToString('"'), "").Trim().ToUpper() == strColName.Trim().ToUpper())
+                    if (pVarStrHeader[intIdx].Replace("\"", "").Trim().ToUpper() == strColName.Trim().ToUpper())
                     {
                         intRetValue = intIdx + 1;
                         break;
@@ -1347,7 +1347,7 @@ namespace torveZa
                     case "bb91" :
                         for (int intIdx = 0; intIdx <= pVarStrHeader.GetUpperBound(0); intIdx++)
                         {
-                            if (pVarStrHeader[intIdx].Replace(System.Convert.ToString('"'), "").Trim().ToUpper().IndexOf("Student Id".Trim().ToUpper()) > 0)
+                            if (pVarStrHeader[intIdx].Replace("\"", "").Trim().ToUpper().IndexOf("Student Id".Trim().ToUpper()) > 0)
                             {
                                 intRetValue = intIdx + 1;
                                 break;
@@ -1410,7 +1410,7 @@ namespace torveZa
 
             for (int intIdx=0; intIdx <= pVarStrHeader.GetUpperBound(0);intIdx ++)
             {
-                if (pVarStrHeader[intIdx].Trim().ToUpper().Replace(System.Convert.ToString('"'),"") == strColName.ToUpper())
+                if (pVarStrHeader[intIdx].Trim().ToUpper().Replace("\"","") == strColName.ToUpper())
                 {
                     intRetValue = intIdx;
                     break;
@@ -1571,7 +1571,7 @@ namespace torveZa
                             continue;
                         }
                         aryRowData = strData.Split(arrDelim);
-                        strQuote = System.Convert.ToString('"');
+                        strQuote = "\"";
 
                         if (aryRowData[1].IndexOf(") |") > 0 && intIdxUserId == 0)
                         {
@@ -1709,7 +1709,7 @@ namespace torveZa
             }
             else
             {
-                return ConfigurationSettings.AppSettings["AngelPointsPossible"].ToString().Trim();
+                return ConfigurationSettings.AppSettings["AngelPointsPossible"].Trim();
             }
         }
 
@@ -1943,7 +1943,7 @@ namespace torveZa
                                 objXML.LoadXml(strGradebook);
                                 XmlElement objRoot = objXML.DocumentElement;
 
-                                MessageBox.Show(objRoot.SelectSingleNode("message").InnerText.ToString().Trim(), "Authentication Failed", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                MessageBox.Show(objRoot.SelectSingleNode("message").InnerText.Trim(), "Authentication Failed", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             }
                             catch (Exception ex)
                             {
@@ -2135,10 +2135,10 @@ namespace torveZa
             LMSServices objWs = new LMSServices();
             string strUserName = "";
             string strPassword = "";
-            if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+            if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
             {
-                strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);
@@ -2343,8 +2343,8 @@ namespace torveZa
                     if (arrData[intIdx] != "")
                     {
                         strDesc = "";
-                        strDesc = arrData[intIdx].Replace(System.Convert.ToString('"'), "");
-                        if (strDesc.Split(clsGlobalDeclarations.colDelim, StringSplitOptions.RemoveEmptyEntries)[0].ToString().ToUpper() == "CMS")
+                        strDesc = arrData[intIdx].Replace("\"", "");
+                        if (strDesc.Split(clsGlobalDeclarations.colDelim, StringSplitOptions.RemoveEmptyEntries)[0].ToUpper() == "CMS")
                         {
                             arrData[intIdx] = '"' + "CMS" + '"' + "," + '"' + clsGlobalDeclarations.strTalrivioExportOption.Trim() + '"' + "," + '"' + "" + '"';
                             break;
@@ -2418,7 +2418,7 @@ namespace torveZa
             int intConfigIdx = 0;
 
             clsConfigData[] aryConfigData = new clsConfigData[10000];
-            string strQuote = System.Convert.ToString('"');
+            string strQuote = "\"";
 
             string strMsg = "";
             strMsg = "According to your i>clicker Settings/Preferences (in the Registration/Export tab), you have selected \n\r" + "a course management system (CMS) that is different from '" + clsGlobalDeclarations.CmsDescription.Trim() + "' \n\r" + "Would you want CMS Integrate Wizard to automatically update your course management settings to \n\r" + "'" + clsGlobalDeclarations.CmsDescription.Trim() + "' in i>clicker?";
@@ -2533,10 +2533,10 @@ namespace torveZa
 
             string strUserName = "";
             string strPassword = "";
-            if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+            if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
             {
-                strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                 strUserName = Gs.SimpleStringDecrypt(strUserName);
                 strPassword = Gs.SimpleStringDecrypt(strPassword);

@@ -294,14 +294,14 @@ namespace torveZa
             FBD.SelectedPath = clsGlobalDeclarations.AppFolderPath;
             if (FBD.ShowDialog() == DialogResult.OK)
             {
-                lblSessionDataPath.Text = FBD.SelectedPath.ToString();
+                lblSessionDataPath.Text = FBD.SelectedPath;
             }
         }
         private void cmdImport_Click(object sender, System.EventArgs e)
         {
             FileInfo fl = new FileInfo(lblSessionDataPath.Text + "\\Remoteid.csv");
             StreamReader srImport;
-            string sQ = Convert.ToString('"');
+            string sQ = "\"";
             if (fl.Exists)
             {
                 srImport = fl.OpenText();
@@ -348,11 +348,11 @@ namespace torveZa
             rUpload = new clsRemoteUpload[10000];
             LMSServices ws = new LMSServices();
 
-            if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper().CompareTo("TRUE") == 0)
+            if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper().CompareTo("TRUE") == 0)
             {
                 string newuname, newpaswd;
-                newuname = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                newpaswd = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                newuname = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                newpaswd = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
                 //Decrypt User name and pasword for security purpose
                 newuname = Gs.SimpleStringDecrypt(newuname);
                 newpaswd = Gs.SimpleStringDecrypt(newpaswd);
@@ -398,19 +398,19 @@ namespace torveZa
                     {
                         if (clsGlobalDeclarations.blnStartHTMLEncoding == true)
                         {
-                            uniqueStudentId = Gs.Html_Decode(clist.Attributes.GetNamedItem("uniqueid").Value.ToString()).Trim();
+                            uniqueStudentId = Gs.Html_Decode(clist.Attributes.GetNamedItem("uniqueid").Value).Trim();
                         }
                         else
                         {
-                            uniqueStudentId = clist.Attributes.GetNamedItem("uniqueid").Value.ToString();
+                            uniqueStudentId = clist.Attributes.GetNamedItem("uniqueid").Value;
                         }
                         if (clsGlobalDeclarations.blnStartHTMLEncoding == true)
                         {
-                            studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("id").Value.ToString()).Trim();
+                            studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("id").Value).Trim();
                         }
                         else
                         {
-                            studenId = clist.Attributes.GetNamedItem("id").Value.ToString();
+                            studenId = clist.Attributes.GetNamedItem("id").Value;
                         }
                     }
                     catch (Exception ee)
@@ -419,11 +419,11 @@ namespace torveZa
                         {
                             if (clsGlobalDeclarations.blnStartHTMLEncoding == true)
                             {
-                                studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("id").Value.ToString()).Trim();
+                                studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("id").Value).Trim();
                             }
                             else
                             {
-                                studenId = clist.Attributes.GetNamedItem("id").Value.ToString();
+                                studenId = clist.Attributes.GetNamedItem("id").Value;
                             }
                         }
                         catch (Exception te)
@@ -432,11 +432,11 @@ namespace torveZa
                             {
                                 if (clsGlobalDeclarations.blnStartHTMLEncoding == true)
                                 {
-                                    studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("userid").Value.ToString()).Trim();
+                                    studenId = Gs.Html_Decode(clist.Attributes.GetNamedItem("userid").Value).Trim();
                                 }
                                 else
                                 {
-                                    studenId = clist.Attributes.GetNamedItem("userid").Value.ToString();
+                                    studenId = clist.Attributes.GetNamedItem("userid").Value;
                                 }
                             }
                             catch (Exception te1)
@@ -445,7 +445,7 @@ namespace torveZa
                                 {
                                     if (enrollElem.GetElementsByTagName("errormessage").Count >= 0)
                                     {
-                                        MessageBox.Show(this, "Unable to read Enrolment: '" + enrollElem.GetElementsByTagName("errormessage").Item(0).InnerText.ToString().Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(this, "Unable to read Enrolment: '" + enrollElem.GetElementsByTagName("errormessage").Item(0).InnerText.Trim() + "'", "Error Returned from CMS", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                     else
                                     {
@@ -470,8 +470,8 @@ namespace torveZa
                     {
                         uniqueStudentId = studenId;
                     }
-                    rUpload[iTmpCount].FirstName = Gs.Html_Decode(clist.Attributes.GetNamedItem("firstname").Value.ToString()).Trim();
-                    rUpload[iTmpCount].LastName = Gs.Html_Decode(clist.Attributes.GetNamedItem("lastname").Value.ToString()).Trim();
+                    rUpload[iTmpCount].FirstName = Gs.Html_Decode(clist.Attributes.GetNamedItem("firstname").Value).Trim();
+                    rUpload[iTmpCount].LastName = Gs.Html_Decode(clist.Attributes.GetNamedItem("lastname").Value).Trim();
                     rUpload[iTmpCount].StudentId = studenId.Trim();
                     rUpload[iTmpCount].strRemoteID = FetchRemoteID(uniqueStudentId.Trim());
                     rUpload[iTmpCount].strUniqueID = uniqueStudentId.Trim();
@@ -537,25 +537,25 @@ namespace torveZa
                                     XmlElement resultElem = xmlResultList.DocumentElement;
                                     if (resultElem.Attributes.GetNamedItem("Status") != null)
                                     {
-                                        if (resultElem.GetAttribute("Status").ToString().Trim().ToUpper() == "TRUE")
+                                        if (resultElem.GetAttribute("Status").Trim().ToUpper() == "TRUE")
                                         {
                                             r.blnStatus = true;
-                                            r.strError = resultElem.GetAttribute("Message").ToString().Trim();
+                                            r.strError = resultElem.GetAttribute("Message").Trim();
                                         }
                                         else
                                         {
                                             bErrorOccured = true;
                                             r.blnStatus = false;
-                                            r.strError = resultElem.GetAttribute("Message").ToString().Trim();
+                                            r.strError = resultElem.GetAttribute("Message").Trim();
                                             if (errorReport[iCountErrorReport] == null)
                                             {
                                                 errorReport[iCountErrorReport] = new clsRemoteUpload();
                                             }
-                                            errorReport[iCountErrorReport].LastName = r.LastName.ToString();
-                                            errorReport[iCountErrorReport].FirstName = r.FirstName.ToString();
-                                            errorReport[iCountErrorReport].StudentId = r.strUniqueID.ToString().Trim();
-                                            errorReport[iCountErrorReport].strError = resultElem.GetAttribute("Message").ToString().Trim();
-                                            errorReport[iCountErrorReport].strRemoteID = remLst.ToString().Trim();
+                                            errorReport[iCountErrorReport].LastName = r.LastName;
+                                            errorReport[iCountErrorReport].FirstName = r.FirstName;
+                                            errorReport[iCountErrorReport].StudentId = r.strUniqueID.Trim();
+                                            errorReport[iCountErrorReport].strError = resultElem.GetAttribute("Message").Trim();
+                                            errorReport[iCountErrorReport].strRemoteID = remLst.Trim();
                                             iCountErrorReport = iCountErrorReport + 1;
                                         }
                                     }
@@ -568,11 +568,11 @@ namespace torveZa
                                         {
                                             errorReport[iCountErrorReport] = new clsRemoteUpload();
                                         }
-                                        errorReport[iCountErrorReport].LastName = r.LastName.ToString();
-                                        errorReport[iCountErrorReport].FirstName = r.FirstName.ToString();
-                                        errorReport[iCountErrorReport].StudentId = r.strUniqueID.ToString().Trim();
-                                        errorReport[iCountErrorReport].strError = r.strError.ToString().Trim();
-                                        errorReport[iCountErrorReport].strRemoteID = remLst.ToString().Trim();
+                                        errorReport[iCountErrorReport].LastName = r.LastName;
+                                        errorReport[iCountErrorReport].FirstName = r.FirstName;
+                                        errorReport[iCountErrorReport].StudentId = r.strUniqueID.Trim();
+                                        errorReport[iCountErrorReport].strError = r.strError.Trim();
+                                        errorReport[iCountErrorReport].strRemoteID = remLst.Trim();
                                         iCountErrorReport = iCountErrorReport + 1;
                                     }
                                 }
@@ -585,11 +585,11 @@ namespace torveZa
                                     {
                                         errorReport[iCountErrorReport] = new clsRemoteUpload();
                                     }
-                                    errorReport[iCountErrorReport].LastName = r.LastName.ToString();
-                                    errorReport[iCountErrorReport].FirstName = r.FirstName.ToString();
-                                    errorReport[iCountErrorReport].StudentId = r.strUniqueID.ToString().Trim();
-                                    errorReport[iCountErrorReport].strError = r.strError.ToString().Trim();
-                                    errorReport[iCountErrorReport].strRemoteID = remLst.ToString().Trim();
+                                    errorReport[iCountErrorReport].LastName = r.LastName;
+                                    errorReport[iCountErrorReport].FirstName = r.FirstName;
+                                    errorReport[iCountErrorReport].StudentId = r.strUniqueID.Trim();
+                                    errorReport[iCountErrorReport].strError = r.strError.Trim();
+                                    errorReport[iCountErrorReport].strRemoteID = remLst.Trim();
                                     iCountErrorReport = iCountErrorReport + 1;
                                 }
                                 PbC.Value = PbC.Value + 1;

@@ -249,10 +249,10 @@ namespace torveZa
                     LMSServices objWs = new LMSServices();
                     string strUserName = "";
                     string strPassword = "";
-                    if (ConfigurationSettings.AppSettings["AuthFlag"].ToString().Trim().ToUpper() == "TRUE")
+                    if (ConfigurationSettings.AppSettings["AuthFlag"].Trim().ToUpper() == "TRUE")
                     {
-                        strUserName = ConfigurationSettings.AppSettings["AuthUser"].ToString().Trim();
-                        strPassword = ConfigurationSettings.AppSettings["AuthPwd"].ToString().Trim();
+                        strUserName = ConfigurationSettings.AppSettings["AuthUser"].Trim();
+                        strPassword = ConfigurationSettings.AppSettings["AuthPwd"].Trim();
 
                         strUserName = Gs.SimpleStringDecrypt(strUserName);
                         strPassword = Gs.SimpleStringDecrypt(strPassword);
