@@ -100,7 +100,6 @@ namespace torveZa
                               + "Score\r\n";
             string strTabData = "";
 
-            Tn = new TreeNode();
             Tn = Tv.SelectedNode;
 
             if (Tn != null)
@@ -172,7 +171,6 @@ namespace torveZa
             string strTabHead = "StudentID,CourseID,Message from CMS Server,Score\r\n";
             string strTabData = "";
 
-            Tn = new TreeNode();
             Tn = Tv.SelectedNode;
 
             if (Tn != null)
@@ -245,7 +243,6 @@ namespace torveZa
                                + "Score\r\n";
             string strTabData = "";
 
-            Tn = new TreeNode();
             Tn = Tv.SelectedNode;
 
             if (Tn != null)
@@ -318,7 +315,6 @@ namespace torveZa
             string strHead = "StudentID,CourseID,Message from CMS Server,Score \r\n";
             string strTabData = "";
             
-            ErrorXMLDoc = new XmlDocument();
             ErrorXMLDoc.LoadXml(clsGlobalDeclarations.strErrorReport.Trim());
             XmlElement root = ErrorXMLDoc.DocumentElement;
 
@@ -386,7 +382,6 @@ namespace torveZa
             string strHead = "StudentID \tCourseID \tMessage from CMS Server \tScore \r\n";
             string strTabData = "";
             
-            ErrorXMLDoc = new XmlDocument();
             ErrorXMLDoc.LoadXml(clsGlobalDeclarations.strErrorReport.Trim());
             XmlElement root = ErrorXMLDoc.DocumentElement;
 
@@ -454,7 +449,6 @@ namespace torveZa
             string strHead = "StudentID \tCourseID \tMessage from CMS Server \tScore \r\n";
             string strTabData = "";
             
-            ErrorXMLDoc = new XmlDocument();
             ErrorXMLDoc.LoadXml(clsGlobalDeclarations.strErrorReport.Trim());
             XmlElement root = ErrorXMLDoc.DocumentElement;
 

@@ -554,7 +554,6 @@ namespace torveZa
 
                 int intRetPosition = 0;
                 clsRemote[] aryDuplicates;
-                intRetPosition = 0;
                 aryDuplicates = new clsRemote[CmsRemoteID.GetUpperBound(0) + 1];
                 foreach (clsRemote objRecord in CmsRemoteID)
                 {
@@ -1097,7 +1096,6 @@ namespace torveZa
                 {
                     if (iArrRemoteIds[intIds].Trim() != "")
                     {
-                        intRetPosition = 0;
                         for (intRetPosition = 0; intRetPosition <= CmsRemoteID.GetUpperBound(0); intRetPosition++)
                         {
                             if (CmsRemoteID[intRetPosition] == null)
@@ -1789,10 +1787,6 @@ namespace torveZa
             
             string[] aryCourseIds;
             string strGradebook = "";
-            string strUploadPolicy = "";
-            DateTime uploadStart;
-            string strUploadStart = "";
-            string strUploadEnd = "";
             string strUploadFile = "";
 
             CheckResetAutoLogin();
@@ -1870,8 +1864,6 @@ namespace torveZa
                     if (strGradebook.Trim() != "")
                     {
                         //--- Post data ---
-                        uploadStart = DateTime.Now;
-                        strUploadStart = uploadStart.Hour + ":" + uploadStart.Minute + ":" + uploadStart.Second + ":" + uploadStart.Millisecond;
                         lblMsg.Text = "Uploading data to CMS server... This might take several minutes depending on the amount of data and your connection speed.  Please be patient. ";
                         this.Refresh();
                         lblMsg.Refresh();
@@ -1917,8 +1909,6 @@ namespace torveZa
                             strGradebook = PostGrades_Lms(strGradebook, Gs.SimpleStringEncrypt(clsGlobalDeclarations.CMSUserName), Gs.SimpleStringEncrypt(clsGlobalDeclarations.CMSPassword), Gs.SimpleStringEncrypt(clsGlobalDeclarations.CmsType), Gs.SimpleStringEncrypt(clsGlobalDeclarations.CMSAddress));
                         }
 
-                        uploadStart = DateTime.Now;
-                        strUploadEnd = uploadStart.Hour + ":" + uploadStart.Minute + ":" + uploadStart.Second + ":" + uploadStart.Millisecond;
                         lblMsg.Text = "";
                         this.Refresh();
                         lblMsg.Refresh();
@@ -2171,7 +2161,6 @@ namespace torveZa
                 Pb.Value = 0;
                 Pb.Visible = true;
                 Pb.Maximum = xNodes.Count + 1;
-                Pb.Visible = true;
 
                 //--- Post the grades of each user separately ---
                 for (int intIdx = 0; intIdx <= xNodes.Count - 1; intIdx++)
@@ -2559,7 +2548,6 @@ namespace torveZa
             sGrades = SwapStudentIds(sGrades, sUploadEnrolment);
 
 
-            sGradesWs = Gs.SimpleStringEncrypt(sGrades);
 
             
             strErrXml = "";
@@ -2596,7 +2584,6 @@ namespace torveZa
                     Pb.Value = 0;
                     Pb.Visible = true;
                     Pb.Maximum = (intDataLength / intDataChunkSize) + 1;
-                    Pb.Visible = true;
 
                     while (true)
                     {
@@ -2606,7 +2593,6 @@ namespace torveZa
                             sGrades = strXmlStart + sGrades + "</coursegradebook>";
 
                             //--- Call the web service and get the returned value ---
-                            objWs.Timeout = 900000;
                             sGradesWs = Gs.SimpleStringEncrypt(sGrades);
 
                             strRetVal = Gs.SimpleStringDecrypt(objWs.PostGradeBookForCourse(sGradesWs, sUserName, sPassword, sLmsType, sLmsUrl));

@@ -305,7 +305,7 @@ namespace torveZa
             if (fl.Exists)
             {
                 srImport = fl.OpenText();
-                sRemotes = srImport.ReadToEnd().Replace("\r", "").Replace(" \r", "").Replace(sQ, "").Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                sRemotes = srImport.ReadToEnd().Replace("\r", "").Replace(sQ, "").Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
                 srImport.Close();
                 if (sRemotes.Length > 0)
                 {
@@ -486,7 +486,6 @@ namespace torveZa
             lblStatus.Refresh();
             Pb.Maximum = iTmpCount + 1;
             this.Refresh();
-            iTmpCount = 0;
             string resultList = "";
             XmlDocument xmlResultList = new XmlDocument();
             xmlResultList.XmlResolver = null;
