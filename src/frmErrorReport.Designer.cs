@@ -3,8 +3,6 @@ namespace torveZa
     partial class frmErrorReport 
     {
 
-        #region Windows Form Designer generated code
-
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -17,7 +15,7 @@ namespace torveZa
             base.Dispose(disposing);
         }
 
-        #region Windows Form designer generated code
+        #region Windows Form Designer generated code
 
         /// <summary>
         /// Required method for Designer support - do not modify
@@ -389,7 +387,6 @@ namespace torveZa
 
         }
 
-        #endregion
         #endregion
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.TabControl tabControl1;

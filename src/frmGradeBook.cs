@@ -115,7 +115,7 @@ namespace torveZa
 
         private void mnuDefault_Click(System.Object sender, System.EventArgs e)
         {
-            //'--- Default Settings
+            //--- Default Settings
             frmDefault frmDefaultButton = new frmDefault();
             frmDefaultButton.ShowDialog(this);
             readXml = new clsXML(GetAbsoluteApplicationPath() + "\\CMS_Wizard.XML");
@@ -901,7 +901,7 @@ namespace torveZa
                             SaveScores(strStudentID.Trim(), objStudent.Attributes.GetNamedItem("firstname").Value.Trim(), objStudent.Attributes.GetNamedItem("lastname").Value.Trim(), CmbCourse.Text.Trim(), 0);
                         }
 
-                        //--- Save remote id (from the opscode to the destination)
+                        //--- Save remote id (from the CMS enrolment to the remote id list)
                         if (clsGlobalDeclarations.blnStartHTMLEncoding)
                         {
                             StoreRemoteID(Gs.Html_Decode(objStudent.Attributes.GetNamedItem("clickerid").Value.Trim()).Trim(), strStudentID.Trim());
@@ -2544,7 +2544,7 @@ namespace torveZa
             objWs.Timeout = 900000;
             sUploadEnrolment = Gs.SimpleStringDecrypt(objWs.GetEnrolementForCourses(Gs.SimpleStringEncrypt(clsGlobalDeclarations.strSelectedCourseID.Trim()), sUserName, sPassword, sLmsType, sLmsUrl));
 
-            //--- Swap courseids ---
+            //--- Swap student ids ---
             sGrades = SwapStudentIds(sGrades, sUploadEnrolment);
 
 
@@ -2670,7 +2670,7 @@ namespace torveZa
                             break;
                         }
                     }
-                    //' ---- end of grade book -----
+                    //--- end of grade book -----
                     Pb.Visible = false;
                     Pb.Refresh();
                     this.Refresh();
