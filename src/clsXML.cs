@@ -10,7 +10,7 @@ namespace torveZa
         private XmlDocument xDoc=new XmlDocument() { XmlResolver = null };
         private XmlElement xEle;
         private String XmlFileName = "";
-        GeneralSecurity clsGS = new GeneralSecurity();
+        GeneralSecurity Gs = new GeneralSecurity();
         //Constructor to create and intialise the XML instance
 
         public clsXML(string pVarFileName) 
@@ -121,7 +121,7 @@ namespace torveZa
             }
 
             if (strReturnValue.Trim() != "")
-                return (clsGS.Html_Decode(strReturnValue.Trim()).Trim());
+                return (Gs.Html_Decode(strReturnValue.Trim()).Trim());
             else
                 return ("");
         }
@@ -159,7 +159,7 @@ namespace torveZa
             }
 
             if (strReturnValue.Trim() != "")
-                return (clsGS.Html_Decode(strReturnValue.Trim()).Trim());
+                return (Gs.Html_Decode(strReturnValue.Trim()).Trim());
             else
                 return ("");
         }
@@ -183,12 +183,12 @@ namespace torveZa
             {
                 try
                 {
-                    return (clsGS.Html_Decode(Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strReturnValue), null, DataProtectionScope.CurrentUser))));
+                    return (Gs.Html_Decode(Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(strReturnValue), null, DataProtectionScope.CurrentUser))));
                 }
                 catch (CryptographicException)
                 {
                     //--- Saved only base64 encoded, before the password was protected ---
-                    return (clsGS.Html_Decode(clsGS.base64Decode(strReturnValue)));
+                    return (Gs.Html_Decode(Gs.base64Decode(strReturnValue)));
                 }
             }
             else
@@ -277,7 +277,7 @@ namespace torveZa
                 {
                     if (pVarPwd.Trim() != "")
                     {
-                        xNode.Attributes.GetNamedItem("Pwd").Value = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(clsGS.Html_Encode(pVarPwd.Trim())), null, DataProtectionScope.CurrentUser));
+                        xNode.Attributes.GetNamedItem("Pwd").Value = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(Gs.Html_Encode(pVarPwd.Trim())), null, DataProtectionScope.CurrentUser));
                     }
                     else
                     {
@@ -299,7 +299,7 @@ namespace torveZa
             {
                 if (pVarStrKey.Trim().ToUpper() == xNode.Attributes.GetNamedItem("Key").Value.Trim().ToUpper())
                 {
-                    xNode.Attributes.GetNamedItem("UserName").Value = clsGS.Html_Encode(pVarUserName.Trim()).Trim();
+                    xNode.Attributes.GetNamedItem("UserName").Value = Gs.Html_Encode(pVarUserName.Trim()).Trim();
                     break;
                 }
             }
@@ -377,7 +377,7 @@ namespace torveZa
 
 
            xAttr = xDoc.CreateAttribute("Desc");
-           xAttr.Value = clsGS.Html_Encode(pVarCmsDesc.Trim());
+           xAttr.Value = Gs.Html_Encode(pVarCmsDesc.Trim());
            xNode.Attributes.SetNamedItem(xAttr);
 
            xAttr = xDoc.CreateAttribute("UserName");
@@ -485,12 +485,12 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("SystemCaption") == null)
             {
                 XmlNode xNode = xDoc.CreateNode(XmlNodeType.Attribute, "SystemCaption", "");
-                xNode.Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xNode.Value = Gs.Html_Encode(pVarStrValue.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("SystemCaption").Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xEle.Attributes.GetNamedItem("SystemCaption").Value = Gs.Html_Encode(pVarStrValue.Trim());
             }
 
             ReLoadXml();
@@ -501,12 +501,12 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("URLCaption") == null)
             {
                 XmlNode xNode = xDoc.CreateNode(XmlNodeType.Attribute, "URLCaption", "");
-                xNode.Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xNode.Value = Gs.Html_Encode(pVarStrValue.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("URLCaption").Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xEle.Attributes.GetNamedItem("URLCaption").Value = Gs.Html_Encode(pVarStrValue.Trim());
             }
 
             ReLoadXml();
@@ -516,12 +516,12 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("UserNameCaption") == null)
             {
                 XmlNode xNode = xDoc.CreateNode(XmlNodeType.Attribute, "UserNameCaption", "");
-                xNode.Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xNode.Value = Gs.Html_Encode(pVarStrValue.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("UserNameCaption").Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xEle.Attributes.GetNamedItem("UserNameCaption").Value = Gs.Html_Encode(pVarStrValue.Trim());
             }
 
             ReLoadXml();
@@ -531,12 +531,12 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("PasswordCaption") == null)
             {
                 XmlNode xNode = xDoc.CreateNode(XmlNodeType.Attribute, "PasswordCaption", "");
-                xNode.Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xNode.Value = Gs.Html_Encode(pVarStrValue.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("PasswordCaption").Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xEle.Attributes.GetNamedItem("PasswordCaption").Value = Gs.Html_Encode(pVarStrValue.Trim());
             }
 
             ReLoadXml();
@@ -547,25 +547,25 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("CourseCaption") == null)
             {
                 XmlNode xNode = xDoc.CreateNode(XmlNodeType.Attribute, "CourseCaption", "");
-                xNode.Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xNode.Value = Gs.Html_Encode(pVarStrValue.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("CourseCaption").Value = clsGS.Html_Encode(pVarStrValue.Trim());
+                xEle.Attributes.GetNamedItem("CourseCaption").Value = Gs.Html_Encode(pVarStrValue.Trim());
             }
 
             ReLoadXml();
         }
 
 
-        public void SaveWelcomeMessage(String[] pVarStrValue)
+        public void SaveWelcomeMessage(String[] pVarStrLines)
         {
             XmlNode xNode;
 
             String tmpData="";
 
-            foreach (string str in pVarStrValue)
+            foreach (string str in pVarStrLines)
             {
                 if (tmpData.Trim() == "")
                     tmpData = tmpData + str.Trim();
@@ -577,12 +577,12 @@ namespace torveZa
             if (xEle.Attributes.GetNamedItem("WelcomeCaption") == null)
             {
                 xNode = xDoc.CreateNode(XmlNodeType.Attribute, "WelcomeCaption", "");
-                xNode.Value = clsGS.Html_Encode(tmpData.Trim());
+                xNode.Value = Gs.Html_Encode(tmpData.Trim());
                 xEle.Attributes.SetNamedItem(xNode);
             }
             else
             {
-                xEle.Attributes.GetNamedItem("WelcomeCaption").Value = clsGS.Html_Encode(tmpData.Trim());
+                xEle.Attributes.GetNamedItem("WelcomeCaption").Value = Gs.Html_Encode(tmpData.Trim());
             }
 
             ReLoadXml();
@@ -600,7 +600,7 @@ namespace torveZa
             }
             else
             {
-                return(clsGS.Html_Decode(xEle.Attributes.GetNamedItem("WelcomeCaption").Value.Trim()).Split('|'));
+                return(Gs.Html_Decode(xEle.Attributes.GetNamedItem("WelcomeCaption").Value.Trim()).Split('|'));
             }
         }
 
@@ -612,7 +612,7 @@ namespace torveZa
             }
             else
             {
-                return (clsGS.Html_Decode(xEle.Attributes.GetNamedItem("SystemCaption").Value.Trim()));
+                return (Gs.Html_Decode(xEle.Attributes.GetNamedItem("SystemCaption").Value.Trim()));
             }
         }
 
@@ -624,7 +624,7 @@ namespace torveZa
             }
             else
             {
-                return (clsGS.Html_Decode(xEle.Attributes.GetNamedItem("URLCaption").Value.Trim()));
+                return (Gs.Html_Decode(xEle.Attributes.GetNamedItem("URLCaption").Value.Trim()));
             }
         }
         public string FetchUserNameCaption()
@@ -635,7 +635,7 @@ namespace torveZa
             }
             else
             {
-                return (clsGS.Html_Decode(xEle.Attributes.GetNamedItem("UserNameCaption").Value.Trim()));
+                return (Gs.Html_Decode(xEle.Attributes.GetNamedItem("UserNameCaption").Value.Trim()));
             }
         }
         public string FetchPasswordCaption()
@@ -646,7 +646,7 @@ namespace torveZa
             }
             else
             {
-                return (clsGS.Html_Decode(xEle.Attributes.GetNamedItem("PasswordCaption").Value.Trim()));
+                return (Gs.Html_Decode(xEle.Attributes.GetNamedItem("PasswordCaption").Value.Trim()));
             }
         }
 
@@ -658,7 +658,7 @@ namespace torveZa
             }
             else
             {
-                return (clsGS.Html_Decode(xEle.Attributes.GetNamedItem("CourseCaption").Value.Trim()));
+                return (Gs.Html_Decode(xEle.Attributes.GetNamedItem("CourseCaption").Value.Trim()));
             }
         }
     }

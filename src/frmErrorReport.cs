@@ -696,7 +696,7 @@ namespace torveZa
             XmlDocument oDoc = new XmlDocument();
             XmlElement nodeRoot;
 
-            string rvar = "";
+            string strUniqueId = "";
 
             oDoc.LoadXml(pVarEnrolment);
             nodeRoot = oDoc.DocumentElement;
@@ -707,7 +707,7 @@ namespace torveZa
                 {
                     if (nodeStd.Attributes.GetNamedItem("userid").Value.Trim().ToUpper() == pVarCompareID.Trim().ToUpper())
                     {
-                        rvar = nodeStd.Attributes.GetNamedItem("uniqueid").Value.Trim();
+                        strUniqueId = nodeStd.Attributes.GetNamedItem("uniqueid").Value.Trim();
                         break;
                     }
                 }
@@ -715,17 +715,17 @@ namespace torveZa
                 {
                     if (nodeStd.Attributes.GetNamedItem("id").Value.Trim().ToUpper() == pVarCompareID.Trim().ToUpper())
                     {
-                        rvar = nodeStd.Attributes.GetNamedItem("uniqueid").Value.Trim();
+                        strUniqueId = nodeStd.Attributes.GetNamedItem("uniqueid").Value.Trim();
                         break;
                     }
                 }
             }
 
-            if(rvar.Trim() == "")
+            if(strUniqueId.Trim() == "")
             {
-                rvar = pVarCompareID.Trim();
+                strUniqueId = pVarCompareID.Trim();
             }
-            return rvar;
+            return strUniqueId;
         }
 
         private void ShowReportDetailTabular(XmlNodeList pVarNodeList, string pVarStrErrorMessage, string pVarEnrol)

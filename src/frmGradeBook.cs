@@ -134,7 +134,7 @@ namespace torveZa
             string[] aryRemoteIds;
             string strEmailId = "";
 
-            string[] icols = { "", "", "", "" };
+            string[] aryRowValues = { "", "", "", "" };
 
             char[] cColDelim = { ',' };
             string[] aryCourseIds = clsGlobalDeclarations.CourseID.Split(cColDelim);
@@ -274,8 +274,8 @@ namespace torveZa
                         {
                             if (objNode.Attributes.GetNamedItem("whenadded").Value.Trim() != "" && objNode.Attributes.GetNamedItem("clickerid").Value.Trim() != "")
                             {
-                                icols = new string[] {strLastName,strFirstName,strStudentID,strEmailId};
-                                frmRegistrationReport.gRoster.Rows.Add(icols);
+                                aryRowValues = new string[] {strLastName,strFirstName,strStudentID,strEmailId};
+                                frmRegistrationReport.gRoster.Rows.Add(aryRowValues);
 
                                 aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.Trim()).Split(cColDelim);
 
@@ -312,8 +312,8 @@ namespace torveZa
                             else if (objNode.Attributes.GetNamedItem("clickerid").Value.Trim() != "")
                             {
                                 aryRemoteIds = Gs.Html_Decode(objNode.Attributes.GetNamedItem("clickerid").Value.Trim()).Split(cColDelim);
-                                icols = new string[]{strLastName,strFirstName,strStudentID,strEmailId};
-                                frmRegistrationReport.gRoster.Rows.Add(icols);
+                                aryRowValues = new string[]{strLastName,strFirstName,strStudentID,strEmailId};
+                                frmRegistrationReport.gRoster.Rows.Add(aryRowValues);
                                 
                                 for (int idx = 0; idx <= aryRemoteIds.GetUpperBound(0); idx++)
                                 {
@@ -350,8 +350,8 @@ namespace torveZa
                                 {
                                     string strWhenAdded = "";
                                     
-                                    icols = new string[]{strLastName,strFirstName,strStudentID,strEmailId,aryRemoteIds[idx].Trim(),strWhenAdded.Trim()};
-                                    frmRegistrationReport.gRoster.Rows.Add(icols);
+                                    aryRowValues = new string[]{strLastName,strFirstName,strStudentID,strEmailId,aryRemoteIds[idx].Trim(),strWhenAdded.Trim()};
+                                    frmRegistrationReport.gRoster.Rows.Add(aryRowValues);
                                 }
                             }
                         }
@@ -1091,10 +1091,10 @@ namespace torveZa
 
             if (pVarRemoteID.Trim() != "")
             {
-                string[] iArrRemoteIds = pVarRemoteID.Split(charColDelim);
-                for (int intIds = 0; intIds <= iArrRemoteIds.GetUpperBound(0); intIds++)
+                string[] aryRemoteIds = pVarRemoteID.Split(charColDelim);
+                for (int intIds = 0; intIds <= aryRemoteIds.GetUpperBound(0); intIds++)
                 {
-                    if (iArrRemoteIds[intIds].Trim() != "")
+                    if (aryRemoteIds[intIds].Trim() != "")
                     {
                         for (intRetPosition = 0; intRetPosition <= CmsRemoteID.GetUpperBound(0); intRetPosition++)
                         {
@@ -1105,11 +1105,11 @@ namespace torveZa
                             if (CmsRemoteID[intRetPosition].StudentID.Trim() == "")
                             {
                                 CmsRemoteID[intRetPosition].StudentID = pVarStudentID;
-                                CmsRemoteID[intRetPosition].RemoteID = iArrRemoteIds[intIds].Trim().ToUpper();
+                                CmsRemoteID[intRetPosition].RemoteID = aryRemoteIds[intIds].Trim().ToUpper();
                                 blnFoundRemoteID = true;
                                 break;
                             }
-                            else if (CmsRemoteID[intRetPosition].StudentID.Trim().ToUpper() == pVarStudentID.Trim().ToUpper() && CmsRemoteID[intRetPosition].RemoteID.Trim().ToUpper() == iArrRemoteIds[intIds].Trim().ToUpper())
+                            else if (CmsRemoteID[intRetPosition].StudentID.Trim().ToUpper() == pVarStudentID.Trim().ToUpper() && CmsRemoteID[intRetPosition].RemoteID.Trim().ToUpper() == aryRemoteIds[intIds].Trim().ToUpper())
                             {
                                 break;
                             }
@@ -1200,7 +1200,7 @@ namespace torveZa
             return strRetValue;
         }
 
-        private void SaveScores(string pVarStrStudentID, string pVarStrFirstName, string pVarStrLastName, string pVarStrCourseName, decimal pVarIntScore)
+        private void SaveScores(string pVarStrStudentID, string pVarStrFirstName, string pVarStrLastName, string pVarStrCourseName, decimal pVarScore)
         {
             //--- Roster --
             for (int intIdx = 0; intIdx <= StudentRoster.GetUpperBound(0); intIdx++)
@@ -1233,14 +1233,14 @@ namespace torveZa
                 }
                 if (GradeBook[intIdx].StudentID.Trim().ToUpper() == pVarStrStudentID.Trim().ToUpper() && GradeBook[intIdx].CourseName.Trim().ToUpper() == pVarStrCourseName.Trim().ToUpper())
                 {
-                    GradeBook[intIdx].Score = pVarIntScore;
+                    GradeBook[intIdx].Score = pVarScore;
                     break;
                 }
                 else if (GradeBook[intIdx].StudentID.Trim() == "")
                 {
                     GradeBook[intIdx].StudentID = pVarStrStudentID.Trim();
                     GradeBook[intIdx].CourseName = pVarStrCourseName.Trim();
-                    GradeBook[intIdx].Score = pVarIntScore;
+                    GradeBook[intIdx].Score = pVarScore;
                     break;
                 }
             }

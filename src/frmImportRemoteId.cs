@@ -612,15 +612,15 @@ namespace torveZa
 
             if (bErrorOccured == true)
             {
-                frmRemoteUploadErrors frmRemoteUploaderrd = new frmRemoteUploadErrors();
-                foreach (clsRemoteUpload eProces in errorReport)
+                frmRemoteUploadErrors frmUploadErrors = new frmRemoteUploadErrors();
+                foreach (clsRemoteUpload objError in errorReport)
                 {
-                    if (eProces != null)
+                    if (objError != null)
                     {
-                        frmRemoteUploaderrd.gRemote.Rows.Add(new string[] { eProces.LastName, eProces.FirstName, eProces.StudentId, eProces.strRemoteID, eProces.strError.Trim() });
+                        frmUploadErrors.gRemote.Rows.Add(new string[] { objError.LastName, objError.FirstName, objError.StudentId, objError.strRemoteID, objError.strError.Trim() });
                     }
                 }
-                frmRemoteUploaderrd.ShowDialog(this);
+                frmUploadErrors.ShowDialog(this);
             }
             else
             {
