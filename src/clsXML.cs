@@ -417,10 +417,10 @@ namespace torveZa
         private void PrepareBlankFile()
         {
             //First time for blank xml file - create a new blank xml file
-            string strXml = "<?xml version=" + Convert.ToString('"') + "1.0" + Convert.ToString('"') + " encoding=" + Convert.ToString('"') + "utf-8" + Convert.ToString('"') + "?>";
+            string strXml = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
             
-            strXml += "<CmsRoot wsURL=" + Convert.ToString('"') + @"" + Convert.ToString('"') + @" wsNameSpace=" + Convert.ToString('"') + @"http://tempuri.org/" + Convert.ToString('"') + @">";
-            strXml += @"<CmsInfo PointsPossible="""" Category="""" Last_Selected_Index=" + Convert.ToString('"') + @"" + Convert.ToString('"') + @" Last_Used=" + Convert.ToString('"') + @"" + Convert.ToString('"') + @" AutoLogin=" + Convert.ToString('"') + @"False" + Convert.ToString('"') + @"/>";
+            strXml += "<CmsRoot wsURL=\"\" wsNameSpace=\"http://tempuri.org/\">";
+            strXml += @"<CmsInfo PointsPossible="""" Category="""" Last_Selected_Index="""" Last_Used="""" AutoLogin=""False""/>";
             strXml += @" </CmsRoot>";
 
             xDoc.LoadXml(strXml);
