@@ -7,7 +7,6 @@ using System.Xml;
 using System.Web.Services;
 using System.Windows.Forms;
 using System.Configuration;
-using System.Net;
 using System.Web.Security;
 using System.Text;
 using System.Security.Cryptography;

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Net;
 using System.Windows.Forms;
 using System.Xml;
 using torveZa.LMS_Web_Service;
